@@ -216,7 +216,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				foreach (DomainClassInfo derivedClass in descendants)
 				{
-					Type derivedClassType = derivedClass.ImplementationClass;
+					System.Type derivedClassType = derivedClass.ImplementationClass;
 					if (!derivedClassType.IsAbstract)
 					{
 						DomainClassXmlSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClass.Id);

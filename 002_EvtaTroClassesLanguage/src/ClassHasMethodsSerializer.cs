@@ -333,7 +333,7 @@ RoleAssignment.CreatePlaceholderRoleAssignment(ClassHasMethods.MethodDomainRoleI
 			{
 				foreach (DomainClassInfo derivedDomainClassInfo in derivedDomainClassInfos)
 				{
-					Type derivedType = derivedDomainClassInfo.ImplementationClass;
+					System.Type derivedType = derivedDomainClassInfo.ImplementationClass;
 					if (derivedType.IsAbstract)
 						continue;
 

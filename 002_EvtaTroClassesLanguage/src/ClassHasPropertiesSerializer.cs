@@ -264,7 +264,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				foreach (DomainClassInfo subClass in allDescendants)
 				{
-					Type implementationType = subClass.ImplementationClass;
+					System.Type implementationType = subClass.ImplementationClass;
 					if (!implementationType.IsAbstract)
 					{
 						DomainClassXmlSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(subClass.Id);

@@ -231,7 +231,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type expectedRelType = typeof(ClassHasMethods);
+					System.Type expectedRelType = typeof(ClassHasMethods);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(ClassHasMethods.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for ClassHasMethods!");
 					ClassHasMethods relInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as ClassHasMethods;
@@ -273,7 +273,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type expectedRelType = typeof(ClassHasProperties);
+					System.Type expectedRelType = typeof(ClassHasProperties);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(ClassHasProperties.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for ClassHasProperties!");
 					ClassHasProperties relInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as ClassHasProperties;
@@ -315,7 +315,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type expectedRelType = typeof(ClassHasFields);
+					System.Type expectedRelType = typeof(ClassHasFields);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(ClassHasFields.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for ClassHasFields!");
 					ClassHasFields relInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as ClassHasFields;
@@ -357,7 +357,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type expectedRelType = typeof(ClassHasEvents);
+					System.Type expectedRelType = typeof(ClassHasEvents);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(ClassHasEvents.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for ClassHasEvents!");
 					ClassHasEvents relInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as ClassHasEvents;
@@ -501,7 +501,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				foreach (DomainClassInfo domainClass in allBaseClasses)
 				{
-					Type classType = domainClass.ImplementationClass;
+					System.Type classType = domainClass.ImplementationClass;
 					if (classType.IsAbstract)
 						continue;
 					DomainXmlSerializer childSerializer = serializationContext.Directory.GetSerializer(domainClass.Id);
@@ -768,7 +768,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!(serializationContext.Result.Failed || linksToMethods.Count <= 0))
 			{
 				writer.WriteStartElement("methods");
-				Type expectedRelType = typeof(ClassHasMethods);
+				System.Type expectedRelType = typeof(ClassHasMethods);
 				foreach (ClassHasMethods linkToMethods in linksToMethods)
 				{
 					if (serializationContext.Result.Failed) break;
@@ -795,7 +795,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!(serializationContext.Result.Failed || linksToProperties.Count <= 0))
 			{
 				writer.WriteStartElement("properties");
-				Type expectedRelType = typeof(ClassHasProperties);
+				System.Type expectedRelType = typeof(ClassHasProperties);
 				foreach (ClassHasProperties linkToProperties in linksToProperties)
 				{
 					if (serializationContext.Result.Failed) break;
@@ -822,7 +822,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!(serializationContext.Result.Failed || linksToFields.Count <= 0))
 			{
 				writer.WriteStartElement("fields");
-				Type expectedRelType = typeof(ClassHasFields);
+				System.Type expectedRelType = typeof(ClassHasFields);
 				foreach (ClassHasFields linkToFields in linksToFields)
 				{
 					if (serializationContext.Result.Failed) break;
@@ -849,7 +849,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!(serializationContext.Result.Failed || linksToEvents.Count <= 0))
 			{
 				writer.WriteStartElement("events");
-				Type expectedRelType = typeof(ClassHasEvents);
+				System.Type expectedRelType = typeof(ClassHasEvents);
 				foreach (ClassHasEvents linkToEvents in linksToEvents)
 				{
 					if (serializationContext.Result.Failed) break;

@@ -8,6 +8,8 @@
  * the resource manager and the chained copy and delete closure filters, and two static helpers
  * switch the seven diagram rules on or off in a given store.
  */
+using Microsoft.VisualStudio.Modeling.Design;
+
 namespace EvtaTro.ClassesLanguage
 {
 	#region ClassesLanguageDomainModel domain model

@@ -51,7 +51,7 @@ namespace EvtaTro.ClassesLanguage
 		/// <summary>
 		/// Called when a domain relationship had a short form but a full form was required.
 		/// </summary>
-		public static void ExpectingFullFormRelationship(SerializationContext serializationContext, XmlReader reader, Type relationshipType)
+		public static void ExpectingFullFormRelationship(SerializationContext serializationContext, XmlReader reader, System.Type relationshipType)
 		{
 			Debug.Assert(serializationContext != null);
 			if (serializationContext == null)
@@ -68,7 +68,7 @@ namespace EvtaTro.ClassesLanguage
 		/// <summary>
 		/// Called when a domain relationship had a full form but a short form was required.
 		/// </summary>
-		public static void ExpectingShortFormRelationship(SerializationContext serializationContext, XmlReader reader, Type relationshipType)
+		public static void ExpectingShortFormRelationship(SerializationContext serializationContext, XmlReader reader, System.Type relationshipType)
 		{
 			Debug.Assert(serializationContext != null);
 			if (serializationContext == null)
@@ -86,7 +86,7 @@ namespace EvtaTro.ClassesLanguage
 		/// Called when a property value being loaded, copied or pasted cannot be deserialized
 		/// because it has a type that does not support IFormattable.
 		/// </summary>
-		public static void IgnoredPropertyValue(SerializationContext serializationContext, XmlReader reader, string propertyName, Type propertyType, string value)
+		public static void IgnoredPropertyValue(SerializationContext serializationContext, XmlReader reader, string propertyName, System.Type propertyType, string value)
 		{
 			Debug.Assert(serializationContext != null);
 			if (serializationContext == null)
@@ -242,7 +242,7 @@ namespace EvtaTro.ClassesLanguage
 		/// property type.
 		///<para>INTERNAL ONLY. For use by serialization logic only.</para>
 		///</summary>
-		public static void InvalidPropertyValue(SerializationContext serializationContext, XmlReader reader, string propertyName, Type propertyType, string value)
+		public static void InvalidPropertyValue(SerializationContext serializationContext, XmlReader reader, string propertyName, System.Type propertyType, string value)
 		{
 			Debug.Assert(serializationContext != null);
 			if (serializationContext == null)

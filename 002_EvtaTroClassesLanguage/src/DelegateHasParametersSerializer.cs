@@ -278,7 +278,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				foreach(DomainClassInfo derivedClass in domainClassDescendants)
 				{
-					Type implType = derivedClass.ImplementationClass;
+					System.Type implType = derivedClass.ImplementationClass;
 					if (!implType.IsAbstract)
 					{
 						DomainClassXmlSerializer xmlSerializer = serializationContext.Directory.GetSerializer(derivedClass.Id);

@@ -239,7 +239,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				foreach (DomainClassInfo subtype in descendants)
 				{
-					Type subtypeType = subtype.ImplementationClass;
+					System.Type subtypeType = subtype.ImplementationClass;
 					if (subtypeType.IsAbstract)
 						continue;
 					DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(subtype.Id);

@@ -191,7 +191,7 @@ namespace EvtaTro.ClassesLanguage
             {
                 foreach(DomainClassInfo domainClassInfo in derivedClasses)
                 {
-                    Type domainClassImplementation = domainClassInfo.ImplementationClass;
+                    System.Type domainClassImplementation = domainClassInfo.ImplementationClass;
                     if(!domainClassImplementation.IsAbstract)
                     {
                         DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(domainClassInfo.Id);

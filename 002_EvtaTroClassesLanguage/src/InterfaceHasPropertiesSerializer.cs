@@ -277,7 +277,7 @@ namespace EvtaTro.ClassesLanguage
 				foreach (DomainClassInfo domainClassInfo in allDerivedClasses)
 				{
 					// Add non-abstract classes to lookup table
-					Type implementationClass = domainClassInfo.ImplementationClass;
+					System.Type implementationClass = domainClassInfo.ImplementationClass;
 					if (!implementationClass.IsAbstract)
 					{
 						DomainClassXmlSerializer classSerializer = serializationContext.Directory.GetSerializer(domainClassInfo.Id);

@@ -204,7 +204,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type linkType = typeof(InterfaceHasMethods);
+					System.Type linkType = typeof(InterfaceHasMethods);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(InterfaceHasMethods.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for InterfaceHasMethods!");
 					InterfaceHasMethods linkInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as InterfaceHasMethods;
@@ -253,7 +253,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type linkType = typeof(InterfaceHasProperties);
+					System.Type linkType = typeof(InterfaceHasProperties);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(InterfaceHasProperties.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for InterfaceHasProperties!");
 					InterfaceHasProperties linkInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as InterfaceHasProperties;
@@ -302,7 +302,7 @@ namespace EvtaTro.ClassesLanguage
 				}
 				else
 				{
-					Type linkType = typeof(InterfaceHasEvents);
+					System.Type linkType = typeof(InterfaceHasEvents);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(InterfaceHasEvents.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for InterfaceHasEvents!");
 					InterfaceHasEvents linkInstance = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as InterfaceHasEvents;
@@ -418,7 +418,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				foreach (DomainClassInfo domainClass in roots)
 				{
-					Type classType = domainClass.ImplementationClass;
+					System.Type classType = domainClass.ImplementationClass;
 					if (!classType.IsAbstract)
 					{
 						DomainClassXmlSerializer clsSerializer = serializationContext.Directory.GetSerializer(domainClass.Id);
@@ -633,7 +633,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!serializationContext.Result.Failed && linksToChildren.Count > 0)
 			{
 				writer.WriteStartElement("methods");
-				Type linkType = typeof(InterfaceHasMethods);
+				System.Type linkType = typeof(InterfaceHasMethods);
 				foreach (InterfaceHasMethods linkInstance in linksToChildren)
 				{
 					if (serializationContext.Result.Failed)
@@ -658,7 +658,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!serializationContext.Result.Failed && linksToChildren2.Count > 0)
 			{
 				writer.WriteStartElement("properties");
-				Type linkType = typeof(InterfaceHasProperties);
+				System.Type linkType = typeof(InterfaceHasProperties);
 				foreach (InterfaceHasProperties linkInstance in linksToChildren2)
 				{
 					if (serializationContext.Result.Failed)
@@ -683,7 +683,7 @@ namespace EvtaTro.ClassesLanguage
 			if (!serializationContext.Result.Failed && linksToChildren3.Count > 0)
 			{
 				writer.WriteStartElement("events");
-				Type linkType = typeof(InterfaceHasEvents);
+				System.Type linkType = typeof(InterfaceHasEvents);
 				foreach (InterfaceHasEvents linkInstance in linksToChildren3)
 				{
 					if (serializationContext.Result.Failed)

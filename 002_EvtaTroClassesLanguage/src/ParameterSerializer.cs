@@ -223,7 +223,7 @@ namespace EvtaTro.ClassesLanguage
 		    {
 			    foreach (DomainClassInfo derivedClass in derivedList)
 			    {
-			        Type implClass = derivedClass.ImplementationClass;
+			        System.Type implClass = derivedClass.ImplementationClass;
 				    if (!implClass.IsAbstract)
 				    {
 					    // Note that we only check to see if a derived class has a serializer -

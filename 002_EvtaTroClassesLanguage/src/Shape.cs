@@ -405,7 +405,7 @@ namespace EvtaTro.ClassesLanguage
 			return compartmentDescriptions;
 		}
 
-		private static Dictionary<Type, CompartmentMapping[]> compartmentMappings;
+		private static Dictionary<System.Type, CompartmentMapping[]> compartmentMappings;
 		/// <summary>
 		/// Requests information about the content of the shapes compartments.
 		/// </summary>
@@ -413,7 +413,7 @@ namespace EvtaTro.ClassesLanguage
 		/// Specifies how to map a ModelElementType into one or more compartments.
 		/// </param>
 		/// <returns>Array of mapping descriptions.</returns>
-		protected override CompartmentMapping[] GetCompartmentMappings(Type melType)
+		protected override CompartmentMapping[] GetCompartmentMappings(System.Type melType)
 		{
 			if (melType == null)
 			{
@@ -425,7 +425,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				// Only Delegate gets an entry. The dictionary is filled once and only read
 				// afterwards.
-				compartmentMappings = new Dictionary<Type, CompartmentMapping[]>();
+				compartmentMappings = new Dictionary<System.Type, CompartmentMapping[]>();
 				// Initialize Delegate mappings
 				CompartmentMapping[] codeDelegateMappings;
 				// Delegate is the type declared in this namespace, which takes precedence over
@@ -462,11 +462,11 @@ namespace EvtaTro.ClassesLanguage
 			{
 				return mappings;
 			}
-			Type mostDerivedType = null;
+			System.Type mostDerivedType = null;
 			// Otherwise the loop picks the most derived registered type that melType inherits
 			// from. A type derived from Delegate would get the Delegate mappings, while an
 			// unrelated type matches nothing.
-			foreach (Type mappingType in compartmentMappings.Keys)
+			foreach (System.Type mappingType in compartmentMappings.Keys)
 			{
 				if (mappingType.IsAssignableFrom(melType) && 
 					(mostDerivedType == null || mostDerivedType.IsAssignableFrom(mappingType)))

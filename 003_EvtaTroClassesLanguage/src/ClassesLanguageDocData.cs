@@ -135,9 +135,9 @@ namespace EvtaTro.ClassesLanguage
         /// Gets the domain models to load.
         /// </summary>
         /// <returns>Collection of domain model types.</returns>
-        protected override System.Collections.Generic.IList<Type> GetDomainModels()
+        protected override System.Collections.Generic.IList<System.Type> GetDomainModels()
         {
-            return new Type[]{ typeof(Microsoft.VisualStudio.Modeling.Diagrams.CoreDesignSurfaceDomainModel), typeof(global::EvtaTro.ClassesLanguage.ClassesLanguageDomainModel)};
+            return new System.Type[]{ typeof(Microsoft.VisualStudio.Modeling.Diagrams.CoreDesignSurfaceDomainModel), typeof(global::EvtaTro.ClassesLanguage.ClassesLanguageDomainModel)};
         }
         /// <summary>
         /// Serialize the document contents.

@@ -22,6 +22,7 @@ namespace EvtaTro.ClassesLanguage
     [ProvideMenuResource(1000, 6)] 
     [ProvideToolboxItems(1)] // Makes toolbox items get initialized automatically when user opens an ClassesLanguage editor window
     [ProvideDirectiveProcessor(typeof(ClassesLanguageDirectiveProcessor), "ClassesLanguageDirectiveProcessor", "A directive processor that provides access to ClassesLanguage files")] 
+    [ProvideCodeGenerator(typeof(DirectCodeGenerator), "ClassesCodeGenerator", "Custom tool that generates files based on Classes DSL", true)]
     internal sealed class ClassesLanguagePackage : ClassesLanguagePackageBase
     {
     }

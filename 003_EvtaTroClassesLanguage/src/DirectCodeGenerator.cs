@@ -8,11 +8,6 @@ using Microsoft.VisualStudio.TextTemplating.VSHost;
 namespace EvtaTro.ClassesLanguage
 {
 	[System.Runtime.InteropServices.Guid("16C6090D-6A3E-494d-9593-0DF5C49C9852")]
-	[ProvideCodeGenerator(
-		typeof(DirectCodeGenerator),
-		"ClassesCodeGenerator",
-		"Custom tool that generates files based on Classes DSL",
-		true)]
 	public class DirectCodeGenerator : TemplatedCodeGenerator
 	{
 		protected override byte[] GenerateCode(string inputFileName, string inputFileContent)

@@ -8,7 +8,6 @@ using System.Reflection;
 namespace EvtaTro.ObjectsLanguage
 {
     [Guid("17A2D4C8-CAE2-422f-AC3E-4DA4CAB4A2D7")]
-    [ProvideCodeGeneratorAttribute(typeof(DirectCodeGenerator), "ObjectsCodeGenerator", "Custom tool that generates files based on Objects DSL", true)]
     public class DirectCodeGenerator : TemplatedCodeGenerator
     {
         protected override byte[] GenerateCode(string inputFileName, string inputFileContent)

@@ -251,7 +251,7 @@ namespace EvtaTro.StateMachineLanguage {
 				} else {
 					id = new Guid(idAttr);
 				}
-				return new Transition(partition, new RoleAssignment[] {RoleAssignment.CreatePlaceholderRoleAssignment(Transition.SourceDomainRoleId), RoleAssignment.CreatePlaceholderRoleAssignment(Transition.TargetDomainRoleId) }, new PropertyAssignment(ElementFactory.IdPropertyAssignment, id));
+				return new Transition(partition, new RoleAssignment[] {RoleAssignment.CreatePlaceholderRoleAssignment(Transition.SourceDomainRoleId), RoleAssignment.CreatePlaceholderRoleAssignment(Transition.TargetDomainRoleId) }, new PropertyAssignment[]{ new PropertyAssignment(ElementFactory.IdPropertyAssignment, id) });
 			} catch(ArgumentNullException) {
 				StateMachineLanguageSerializationBehaviorSerializationMessages.InvalidPropertyValue(serializationContext, reader, "Id", typeof(Guid), idAttr);
 			} catch(FormatException) {

@@ -6,7 +6,6 @@ using Microsoft.VisualStudio.TextTemplating.VSHost;
 namespace EvtaTro.StateMachineLanguage
 {
     [Guid("276CCFDB-B389-4972-AAE1-1D06B11AA575")]
-    [ProvideCodeGenerator(typeof(DirectCodeGenerator), "StateMachineCodeGenerator", "Custom tool that generates files based on State Machine DSL", true)]
     public class DirectCodeGenerator : TemplatedCodeGenerator
     {
         protected override byte[] GenerateCode(string inputFileName, string inputFileContent)

@@ -17,6 +17,7 @@ namespace EvtaTro.StateMachineLanguage
     /// <para>To get loaded into VS, the package must be referred by &lt;Asset Type=&quot;Microsoft.VisualStudio.VsPackage&quot; ...&gt; in .vsixmanifest file.</para>
     /// </remarks>
     [ProvideDirectiveProcessor(typeof (EvtaTro.StateMachineLanguage.StateMachineLanguageDirectiveProcessor), "StateMachineLanguageDirectiveProcessor", "A directive processor that provides access to StateMachineLanguage files")]
+    [ProvideCodeGenerator(typeof(DirectCodeGenerator), "StateMachineCodeGenerator", "Custom tool that generates files based on State Machine DSL", true)]
     [ProvideMenuResource(1000, 3)]
     [Guid("53c429d9-17f5-41c0-b743-fd2c5afed160")]
     [ProvideToolboxItems(1)]

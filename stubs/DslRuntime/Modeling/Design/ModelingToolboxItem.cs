@@ -1,0 +1,34 @@
+// Stand-in for the DSL Tools runtime (Microsoft.VisualStudio.Modeling.Design), written from this project's callers:
+// a toolbox item that carries the prototype of the elements it creates.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace Microsoft.VisualStudio.Modeling.Design
+{
+    /// <summary>A designer toolbox item: its tab, position, texts, bitmap, filters and element prototype.</summary>
+    public class ModelingToolboxItem : System.Drawing.Design.ToolboxItem
+    {
+        public ModelingToolboxItem(string id, int position, string displayName, Bitmap bitmap, string tabNameId, string tabName, string contextSensitiveHelpKeyword, string description, ElementGroupPrototype prototype, ToolboxItemFilterAttribute[] filters)
+        {
+            this.Id = id;
+            this.Position = position;
+            this.DisplayName = displayName;
+            this.Bitmap = bitmap;
+            this.TabNameId = tabNameId;
+            this.TabName = tabName;
+            this.ContextSensitiveHelpKeyword = contextSensitiveHelpKeyword;
+            this.Description = description;
+            this.Prototype = prototype;
+            this.Filter = filters ?? new ToolboxItemFilterAttribute[0];
+            this.Lock();
+        }
+
+        internal string Id { get; }
+        internal int Position { get; }
+        internal string TabNameId { get; }
+        internal string TabName { get; }
+        internal string ContextSensitiveHelpKeyword { get; }
+        internal ElementGroupPrototype Prototype { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DSL Tools runtime (Microsoft.VisualStudio.Modeling SDK), written from this project's callers.
+using System;
+
+namespace Microsoft.VisualStudio.Modeling.Diagrams
+{
+    /// <summary>An event of a diagram view.</summary>
+    public class DiagramEventArgs : EventArgs
+    {
+        public DiagramEventArgs() { }
+
+        internal DiagramEventArgs(Diagram diagram) { this.Diagram = diagram; }
+
+        internal Diagram Diagram { get; }
+    }
+}
