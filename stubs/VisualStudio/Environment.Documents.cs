@@ -15,6 +15,9 @@ namespace EvtaTro.VisualStudio
 		private readonly Dictionary<uint, IVsRunningDocTableEvents> documentEventSinks = new Dictionary<uint, IVsRunningDocTableEvents>();
 		private uint nextCookie = 1;
 
+		/// <summary>Document data whose load failed, by file: kept so that the Error List shows its messages until the file is opened again.</summary>
+		private readonly Dictionary<string, IVsPersistDocData> failedDocuments = new Dictionary<string, IVsPersistDocData>(StringComparer.OrdinalIgnoreCase);
+
 		/// <summary>The open document windows, the first opened first.</summary>
 		internal readonly List<WindowFrame> DocumentWindows = new List<WindowFrame>();
 
@@ -36,6 +39,12 @@ namespace EvtaTro.VisualStudio
 		/// <summary>Opens a file in the editor registered for its extension: the factory makes the view and the data, the table registers the data, the data loads.</summary>
 		internal WindowFrame OpenDocument(string fileName, EditorRegistration editor)
 		{
+			IVsPersistDocData failed;
+			if (this.failedDocuments.TryGetValue(fileName, out failed))
+			{
+				this.failedDocuments.Remove(fileName);
+				failed.Close();
+			}
 			IVsEditorFactory factory;
 			if (!this.EditorFactories.TryGetValue(editor.FactoryGuid, out factory)) throw new InvalidOperationException("The editor factory " + editor.FactoryGuid.ToString("B") + " was not registered by its package.");
 			IntPtr viewUnknown, dataUnknown;
@@ -56,8 +65,9 @@ namespace EvtaTro.VisualStudio
 			}
 			catch
 			{
-				// The data is not closed: the Error List keeps its load messages, as in Visual Studio.
+				// The data is not closed yet: the Error List keeps its load messages, as in Visual Studio.
 				this.runningDocuments.Remove(cookie);
+				this.failedDocuments[fileName] = (IVsPersistDocData)docData;
 				throw;
 			}
 			this.DocumentWindows.Add(frame);

@@ -14,7 +14,7 @@ namespace EvtaTro.VisualStudio
 	/// <summary>
 	/// The environment: the OLE service provider the packages are sited with, and the services it serves (activity
 	/// log, editor registration, UI shell with its tool windows and message boxes, running document table, selection
-	/// monitor, selection tracking, task list). Every service is this object, found by its service guid.
+	/// monitor, selection tracking, task list, toolbox). Every service but the toolbox is this object, found by its service guid.
 	/// </summary>
 	internal sealed partial class Environment : IOleServiceProvider, IServiceProvider, IVsActivityLog, IVsRegisterEditors, IVsUIShell,
 		IVsRunningDocumentTable, IVsMonitorSelection, ITrackSelection, IVsTaskList
@@ -35,7 +35,11 @@ namespace EvtaTro.VisualStudio
 		{
 			this.SolutionFolder = solutionFolder;
 			foreach (Type serviceType in ServiceTypes) this.services[serviceType.GUID] = this;
+			this.services[typeof(System.Drawing.Design.IToolboxService).GUID] = this.Toolbox;
 		}
+
+		/// <summary>The toolbox.</summary>
+		internal Toolbox Toolbox { get; } = new Toolbox();
 
 		/// <summary>The folder the environment works in: relative file names start there.</summary>
 		internal string SolutionFolder { get; }
@@ -43,20 +47,25 @@ namespace EvtaTro.VisualStudio
 		/// <summary>Where the environment reports what it shows.</summary>
 		internal System.IO.TextWriter Out { get; set; } = Console.Out;
 
+		/// <summary>Serves another service object under the service type's guid.</summary>
+		internal void AddService(Type serviceType, object service)
+		{
+			this.services[serviceType.GUID] = service;
+		}
+
 		#region Service providers
 		int IOleServiceProvider.QueryService(ref Guid guidService, ref Guid riid, out IntPtr ppvObject)
 		{
 			ppvObject = IntPtr.Zero;
 			object service;
 			if (!this.services.TryGetValue(guidService, out service)) return VSConstants.E_NOINTERFACE;
-			IntPtr unknown = Marshal.GetIUnknownForObject(service);
-			if (riid == IUnknown)
-			{
-				ppvObject = unknown;
-				return VSConstants.S_OK;
-			}
-			try { return Marshal.QueryInterface(unknown, ref riid, out ppvObject); }
-			finally { Marshal.Release(unknown); }
+			// The IUnknown of the object is returned for any interface it implements: the callers are managed and take
+			// the object back (Marshal.GetObjectForIUnknown; some ask with the service guid as interface id), and Mono cannot build the COM interface wrappers of some
+			// Shell interfaces (IVsUIShell: an assertion in marshal-ilgen aborts the process).
+			Guid interfaceId = riid;
+			if (interfaceId != IUnknown && interfaceId != guidService && !service.GetType().GetInterfaces().Any(i => i.GUID == interfaceId)) return VSConstants.E_NOINTERFACE;
+			ppvObject = Marshal.GetIUnknownForObject(service);
+			return VSConstants.S_OK;
 		}
 
 		object IServiceProvider.GetService(Type serviceType)

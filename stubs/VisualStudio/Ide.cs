@@ -14,6 +14,7 @@ using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
+using Microsoft.VisualStudio.TextTemplating.VSHost;
 
 namespace EvtaTro.VisualStudio
 {
@@ -51,7 +52,7 @@ namespace EvtaTro.VisualStudio
 						foreach (EditorRegistration editor in package.Editors) this.output.WriteLine("  editor: " + editor.Extension + " -> " + (editor.Name ?? editor.FactoryGuid.ToString("B")) + (this.environment.EditorFactories.ContainsKey(editor.FactoryGuid) ? string.Empty : " (factory not registered)"));
 						foreach (Type toolWindow in package.ToolWindows) this.output.WriteLine("  tool window: " + toolWindow.Name);
 						if (package.CommandTable != null) this.output.WriteLine("  menu resource " + package.MenuResourceId + ": " + package.CommandTable.Menus.Count + " menus, " + package.CommandTable.Buttons.Count + " commands");
-						foreach (string processor in package.DirectiveProcessors) this.output.WriteLine("  directive processor: " + processor);
+						foreach (string processor in package.DirectiveProcessors.Keys) this.output.WriteLine("  directive processor: " + processor);
 						foreach (CodeGeneratorRegistration generator in package.CodeGenerators) this.output.WriteLine("  custom tool: " + generator.Name);
 					}
 				}
@@ -61,6 +62,17 @@ namespace EvtaTro.VisualStudio
 					this.output.WriteLine("Package load failure: " + Path.GetFileName(file) + ": " + inner.GetType().Name + ": " + inner.Message);
 				}
 			}
+		}
+
+		/// <summary>Serves the T4 service with the directive processors the loaded packages registered.</summary>
+		internal void ServeTextTemplating()
+		{
+			Dictionary<string, Type> processors = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+			foreach (KeyValuePair<string, Type> processor in this.Packages.SelectMany(p => p.DirectiveProcessors)) processors[processor.Key] = processor.Value;
+			this.environment.AddService(typeof(STextTemplating), new TextTemplatingService(processors));
+			// The T4 option Tools > Options > Text Templating > "Show security message", set to False as a user would:
+			// the stand-in IDE has no security dialog to answer before a custom tool runs.
+			new OrchestratorOptionsAutomation(this.environment).ShowWarningDialog = false;
 		}
 
 		/// <summary>Runs one command line; false for <c>quit</c>.</summary>
@@ -92,11 +104,9 @@ namespace EvtaTro.VisualStudio
 					case "save": this.Save(args.FirstOrDefault()); break;
 					case "close": this.Close(); break;
 					case "answer": this.environment.PendingAnswer = Argument(args, "BUTTON"); this.output.WriteLine("The next message box gets '" + this.environment.PendingAnswer + "' pressed."); break;
-					case "shapes":
-					case "connect":
-					case "customtool":
-						this.output.WriteLine("Not served yet: '" + command + "' (the stand-in IDE does not do it yet).");
-						break;
+					case "shapes": this.Shapes(); break;
+					case "connect": this.Connect(args); break;
+					case "customtool": this.CustomTool(Argument(args, "FILE")); break;
 					default: this.output.WriteLine("Unknown command: " + words[0]); break;
 				}
 			}
@@ -183,6 +193,39 @@ namespace EvtaTro.VisualStudio
 		}
 		#endregion
 
+		/// <summary>
+		/// Runs the custom tool that the package of the file's designer registers (ProvideCodeGenerator): the generator is
+		/// sited in a project item whose site is the environment, generates from the file, and its output is written beside
+		/// the file with the generator's extension.
+		/// </summary>
+		private void CustomTool(string file)
+		{
+			string path = Path.GetFullPath(Path.Combine(this.environment.SolutionFolder, file));
+			if (!File.Exists(path)) throw new UsageException("File not found: " + this.Relative(path));
+			CodeGeneratorRegistration registration = this.Packages.Where(p => p.Editors.Any(e => string.Equals(e.Extension, Path.GetExtension(path), StringComparison.OrdinalIgnoreCase)))
+				.SelectMany(p => p.CodeGenerators).FirstOrDefault();
+			if (registration == null) throw new UsageException("No custom tool is registered for " + Path.GetExtension(path) + " files.");
+			object generator = Activator.CreateInstance(registration.Type);
+			CustomToolSite site = new CustomToolSite(this.environment);
+			((Microsoft.VisualStudio.OLE.Interop.IObjectWithSite)generator).SetSite(site);
+			IVsSingleFileGenerator singleFileGenerator = (IVsSingleFileGenerator)generator;
+			IntPtr[] contents = new IntPtr[1];
+			uint size;
+			int result = singleFileGenerator.Generate(path, File.ReadAllText(path), string.Empty, contents, out size, site);
+			byte[] bytes = new byte[size];
+			if (contents[0] != IntPtr.Zero)
+			{
+				System.Runtime.InteropServices.Marshal.Copy(contents[0], bytes, 0, (int)size);
+				System.Runtime.InteropServices.Marshal.FreeCoTaskMem(contents[0]);
+			}
+			string extension;
+			ErrorHandler.ThrowOnFailure(singleFileGenerator.DefaultExtension(out extension));
+			string outputFile = Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + extension);
+			if (ErrorHandler.Succeeded(result)) File.WriteAllBytes(outputFile, bytes);
+			this.output.WriteLine("Ran custom tool " + registration.Name + " on " + this.Relative(path) + (ErrorHandler.Succeeded(result) ? ": wrote " + this.Relative(outputFile) + " (" + size + " bytes)" : ": failed (hr 0x" + result.ToString("X8") + ")"));
+			foreach (Tuple<bool, string, int, int> error in site.Errors) this.output.WriteLine("  " + (error.Item1 ? "Warning" : "Error").PadRight(8) + this.Relative(path) + "(" + error.Item3 + "," + error.Item4 + "): " + error.Item2);
+		}
+
 		#region Explorer, toolbox, selection
 		private void Explorer()
 		{
@@ -213,36 +256,79 @@ namespace EvtaTro.VisualStudio
 			WindowFrame frame = this.RequireDocument();
 			ErrorHandler.ThrowOnFailure(((IVsWindowFrame)frame).Show());
 			SingleDiagramDocView view = (SingleDiagramDocView)frame.View;
-			ModelingPackage package = (ModelingPackage)this.PackageOf(frame).Package;
 			this.output.WriteLine("Toolbox tab '" + view.ToolboxTabName + "':");
-			foreach (ModelingToolboxItem item in package.ToolboxItems.Where(i => i.TabName == view.ToolboxTabName).OrderBy(i => i.Position))
+			foreach (System.Drawing.Design.ToolboxItem item in this.environment.Toolbox.GetToolboxItems(view.ToolboxTabName))
 			{
 				this.output.WriteLine("  " + item.DisplayName + (string.IsNullOrEmpty(item.Description) ? string.Empty : ": " + item.Description));
 			}
 		}
 
-		/// <summary>Drags a toolbox item onto the diagram (its root element) or onto a named element's shape: the item's prototype merges into that element.</summary>
+		/// <summary>The toolbox item of the active designer's tab with that name.</summary>
+		private ModelingToolboxItem ToolboxItem(SingleDiagramDocView view, string name)
+		{
+			ModelingToolboxItem item = this.environment.Toolbox.GetToolboxItems(view.ToolboxTabName).OfType<ModelingToolboxItem>().FirstOrDefault(i => string.Equals(i.DisplayName, name, StringComparison.OrdinalIgnoreCase));
+			if (item == null) throw new UsageException("No toolbox item '" + name + "' in the tab '" + view.ToolboxTabName + "'.");
+			return item;
+		}
+
+		/// <summary>The shape of a named element on the view's diagram.</summary>
+		private ShapeElement ShapeOf(SingleDiagramDocView view, string name)
+		{
+			ModelElement element = this.FindElement(view.DocData.Store, name);
+			ShapeElement shape = PresentationViewsSubject.GetPresentation(element).OfType<ShapeElement>().FirstOrDefault(s => s.Diagram == view.Diagram);
+			if (shape == null) throw new UsageException(name + " has no shape on the diagram.");
+			return shape;
+		}
+
+		/// <summary>Prints what the designer paints: each shape with its bounds, decorators and compartments, then each connector.</summary>
+		private void Shapes()
+		{
+			WindowFrame frame = this.RequireDocument();
+			ErrorHandler.ThrowOnFailure(((IVsWindowFrame)frame).Show());
+			SingleDiagramDocView view = (SingleDiagramDocView)frame.View;
+			if (view.Diagram == null) throw new UsageException("The designer shows no diagram.");
+			IList<ShapeDescription> shapes = view.Diagram.DescribeShapes();
+			this.output.WriteLine("Diagram " + view.Diagram.GetType().Name + ": " + shapes.Count(d => !d.IsConnector) + " shapes, " + shapes.Count(d => d.IsConnector) + " connectors");
+			foreach (ShapeDescription shape in shapes)
+			{
+				foreach (string line in shape.ToString().Split(new[] { System.Environment.NewLine }, StringSplitOptions.None)) this.output.WriteLine("  " + line);
+			}
+		}
+
+		/// <summary>Selects a connection tool and drags from one shape to another.</summary>
+		private void Connect(List<string> args)
+		{
+			if (args.Count != 3) throw new UsageException("Usage: connect TOOL FROM TO");
+			WindowFrame frame = this.RequireDocument();
+			ErrorHandler.ThrowOnFailure(((IVsWindowFrame)frame).Show());
+			SingleDiagramDocView view = (SingleDiagramDocView)frame.View;
+			ModelingToolboxItem item = this.ToolboxItem(view, args[0]);
+			ShapeElement from = this.ShapeOf(view, args[1]), to = this.ShapeOf(view, args[2]);
+			this.environment.Toolbox.SetSelectedToolboxItem(item);
+			bool connected;
+			try { connected = view.Diagram.RunConnectGesture(from, to); }
+			finally { this.environment.Toolbox.SelectedToolboxItemUsed(); }
+			if (!connected) throw new UsageException("'" + item.DisplayName + "' cannot connect " + args[1] + " to " + args[2] + ".");
+			((ModelingDocData)frame.DocData).IsDirty = true;
+			this.output.WriteLine("Connected " + args[1] + " to " + args[2] + " with '" + item.DisplayName + "'");
+		}
+
+		/// <summary>Drags a toolbox item onto the diagram or onto a named element's shape: the diagram merges the item's prototype into that shape's element.</summary>
 		private void Drop(List<string> args)
 		{
 			WindowFrame frame = this.RequireDocument();
 			ErrorHandler.ThrowOnFailure(((IVsWindowFrame)frame).Show());
+			SingleDiagramDocView view = (SingleDiagramDocView)frame.View;
+			if (view.Diagram == null) throw new UsageException("The designer shows no diagram.");
 			int on = args.FindIndex(a => a == "on");
-			string itemName = string.Join(" ", on < 0 ? args : args.Take(on));
-			ModelingDocData docData = (ModelingDocData)frame.DocData;
-			ModelingPackage package = (ModelingPackage)this.PackageOf(frame).Package;
-			ModelingToolboxItem item = package.ToolboxItems.FirstOrDefault(i => string.Equals(i.DisplayName, itemName, StringComparison.OrdinalIgnoreCase));
-			if (item == null) throw new UsageException("No toolbox item '" + itemName + "'.");
+			ModelingToolboxItem item = this.ToolboxItem(view, string.Join(" ", on < 0 ? args : args.Take(on)));
 			if (item.Prototype == null) throw new UsageException("'" + item.DisplayName + "' is a connection tool: use connect.");
-			ModelElement target = on < 0 ? docData.RootElement : this.FindElement(docData.Store, string.Join(" ", args.Skip(on + 1)));
-			if (!ElementOperations.CanMerge(target, item.Prototype)) throw new UsageException("'" + item.DisplayName + "' cannot be dropped on " + ExplorerElementVisitor.GetText(target) + ".");
-			IList<ModelElement> added;
-			using (Transaction transaction = docData.Store.TransactionManager.BeginTransaction("Drop " + item.DisplayName))
-			{
-				added = ElementOperations.Merge(target, item.Prototype);
-				transaction.Commit();
-			}
-			docData.IsDirty = true;
-			this.output.WriteLine("Dropped '" + item.DisplayName + "' on " + ExplorerElementVisitor.GetText(target) + ": added " + string.Join(", ", added.Select(e => ExplorerElementVisitor.GetText(e) + " (" + e.GetDomainClass().DisplayName + ")")));
+			string targetName = on < 0 ? null : string.Join(" ", args.Skip(on + 1));
+			ShapeElement target = targetName == null ? null : this.ShapeOf(view, targetName);
+			IList<ModelElement> added = view.Diagram.Drop(item.Prototype, target, null);
+			if (added == null) throw new UsageException("'" + item.DisplayName + "' cannot be dropped on " + (targetName ?? "the diagram") + ".");
+			((ModelingDocData)frame.DocData).IsDirty = true;
+			this.output.WriteLine("Dropped '" + item.DisplayName + "' on " + (targetName ?? "the diagram") + ": added " + string.Join(", ", added.Select(Describe)));
 		}
 
 		/// <summary>Selects in the active window: in a designer the element's shape (or the element itself when it is a compartment item), in an explorer its node.</summary>

@@ -30,7 +30,7 @@ namespace EvtaTro.VisualStudio
 		internal Package Package { get; private set; }
 		internal readonly List<EditorRegistration> Editors = new List<EditorRegistration>();
 		internal readonly List<Type> ToolWindows = new List<Type>();
-		internal readonly List<string> DirectiveProcessors = new List<string>();
+		internal readonly Dictionary<string, Type> DirectiveProcessors = new Dictionary<string, Type>();
 		internal readonly List<CodeGeneratorRegistration> CodeGenerators = new List<CodeGeneratorRegistration>();
 		internal bool IsDslToolsEditor { get; private set; }
 		internal int MenuResourceId { get; private set; }
@@ -64,7 +64,7 @@ namespace EvtaTro.VisualStudio
 							package.MenuResourceId = Convert.ToInt32(args[0].Value);
 							break;
 						case "ProvideDirectiveProcessorAttribute":
-							package.DirectiveProcessors.Add((string)args[1].Value);
+							package.DirectiveProcessors[(string)args[1].Value] = (Type)args[0].Value;
 							break;
 						case "RegisterAsDslToolsEditorAttribute":
 							package.IsDslToolsEditor = true;

@@ -107,7 +107,7 @@ namespace EvtaTro.VisualStudio
 				if (disposable != null) disposable.Dispose();
 			}
 
-			foreach (CompilerError error in this.errors) this.output.WriteLine(Format(error));
+			foreach (CompilerError error in this.errors) this.output.WriteLine(Format(error, file));
 			if (bytes == null || this.errors.Any(e => !e.IsWarning)) return null;
 			string outputFile = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + defaultExtension);
 			File.WriteAllBytes(outputFile, bytes);
@@ -121,12 +121,11 @@ namespace EvtaTro.VisualStudio
 			return package.GetType().GetCustomAttributes(typeof(T), true).Cast<T>();
 		}
 
-		/// <summary>An error as the Error List shows it: file(line,column): error|warning: text.</summary>
-		private static string Format(CompilerError error)
+		/// <summary>An error as the Error List shows it: file(line,column): error|warning: text (the file is the input's if the error names none).</summary>
+		private static string Format(CompilerError error, string file)
 		{
-			string place = string.IsNullOrEmpty(error.FileName) ? string.Empty
-				: error.FileName + (error.Line > 0 ? "(" + error.Line + "," + Math.Max(error.Column, 1) + ")" : string.Empty) + ": ";
-			return place + (error.IsWarning ? "warning" : "error") + ": " + error.ErrorText;
+			string place = (string.IsNullOrEmpty(error.FileName) ? file : error.FileName) + (error.Line > 0 ? "(" + error.Line + "," + Math.Max(error.Column, 1) + ")" : string.Empty);
+			return place + ": " + (error.IsWarning ? "warning" : "error") + ": " + error.ErrorText;
 		}
 
 		private void AddError(string file, string text)

@@ -358,7 +358,7 @@ namespace Microsoft.VisualStudio.Modeling
 
         IEnumerator IEnumerable.GetEnumerator() { return this.GetEnumerator(); }
 
-        int ICollection<T>.Count { get { return this.Links.Count; } }
+        public int Count { get { return this.Links.Count; } }
         int ICollection.Count { get { return this.Links.Count; } }
         bool ICollection<T>.IsReadOnly { get { return false; } }
         bool IList.IsReadOnly { get { return false; } }

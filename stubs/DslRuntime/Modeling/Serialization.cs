@@ -311,6 +311,7 @@ namespace Microsoft.VisualStudio.Modeling
         {
             if (reader == null) throw new ArgumentNullException("reader");
             if (reader.EOF) return;
+            EnterWrappedReader(reader);
             reader.Skip();
             MoveToElementOrEnd(reader);
         }
@@ -320,8 +321,16 @@ namespace Microsoft.VisualStudio.Modeling
         {
             if (reader == null) throw new ArgumentNullException("reader");
             if (reader.EOF) return;
+            EnterWrappedReader(reader);
             reader.Read();
             MoveToElementOrEnd(reader);
+        }
+
+        /// <summary>A reader created over another one (the validating reader of a root element) starts in the Initial state on
+        /// the wrapped reader's node; its first Read only enters that node.</summary>
+        private static void EnterWrappedReader(XmlReader reader)
+        {
+            if (reader.ReadState == ReadState.Initial && reader.NodeType != XmlNodeType.None) reader.Read();
         }
 
         private static void MoveToElementOrEnd(XmlReader reader)

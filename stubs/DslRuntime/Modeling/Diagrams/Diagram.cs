@@ -245,6 +245,13 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             }
         }
 
+        /// <summary>Whether a toolbox item can be used on this diagram: every filter string it requires is one the diagram declares.</summary>
+        internal bool SupportsToolboxItem(System.Drawing.Design.ToolboxItem item)
+        {
+            List<string> declared = (this.TargetToolboxItemFilterAttributes ?? new object[0]).OfType<ToolboxItemFilterAttribute>().Select(a => a.FilterString).ToList();
+            return item != null && (item.Filter ?? new object[0]).OfType<ToolboxItemFilterAttribute>().Where(f => f.FilterType == ToolboxItemFilterType.Require).All(f => declared.Contains(f.FilterString));
+        }
+
         /// <summary>What a view paints: every node shape, then every connector, with bounds, visible decorators and compartments.</summary>
         internal IList<ShapeDescription> DescribeShapes()
         {

@@ -1,8 +1,8 @@
 // Stand-in for the DSL Tools runtime (Microsoft.VisualStudio.Modeling SDK), written from this project's callers:
-// the picture behind Diagram.CreateMetafile. libgdiplus (Mono's System.Drawing, 6.1 here) creates a recording Metafile
-// but never writes its records (the file stays empty), so the enhanced metafile is written record by record here:
-// a standard EMF (header, pens, brushes, fonts, rectangles, polylines, polygons, ExtTextOutW, EOF) at 96 dpi that Windows
-// and libgdiplus (which can play EMF back) both open. Images of decorators are not drawn.
+// the picture behind Diagram.CreateMetafile. Under Mono, System.Drawing (libgdiplus 6.1 here) creates a recording Metafile
+// but never writes its records (the file stays empty, checked), so the enhanced metafile is written record by record here:
+// a standard EMF at 96 dpi (header, pens, brushes, fonts, rectangles, 16-bit polylines and polygons, ExtTextOutW, EOF) that
+// Windows opens. libgdiplus plays back only part of EMF (polygons, not rectangles or text). Decorator images are not drawn.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -173,9 +173,12 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         /// <summary>Selects a stock object in place of object <paramref name="handle"/> and deletes it (EMR_SELECTOBJECT, EMR_DELETEOBJECT), so it can be created anew.</summary>
         private void Release(int handle, uint stockObject)
         {
-            if (!this.created[handle]) { this.created[handle] = true; return; }
-            this.Record(37, unchecked((int)stockObject));
-            this.Record(40, handle);
+            if (this.created[handle])
+            {
+                this.Record(37, unchecked((int)stockObject));
+                this.Record(40, handle);
+            }
+            this.created[handle] = true;
         }
 
         private void Record(int type, params int[] values)

@@ -51,6 +51,9 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                 text.AppendFormat(CultureInfo.InvariantCulture, "{0} ({1}) at {2}", this.Shape.GetType().Name, subjectText, this.Bounds);
                 NodeShape node = this.Shape as NodeShape;
                 if (node != null && !node.IsExpanded) text.Append(" collapsed");
+                ImageShape imageShape = this.Shape as ImageShape;
+                Image image = imageShape == null ? null : imageShape.ShapeImage;
+                if (image != null) text.AppendFormat(CultureInfo.InvariantCulture, " image {0}x{1}", image.Width, image.Height);
             }
             else
             {

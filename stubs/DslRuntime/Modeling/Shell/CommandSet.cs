@@ -204,9 +204,8 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             ModelElement parent = shape.ModelElement;
             using (Transaction transaction = parent.Store.TransactionManager.BeginTransaction("Add " + itemClass.Name))
             {
-                ElementGroup group = new ElementGroup(parent.Partition);
-                group.Add(parent.Store.CreateElement(parent.Partition, itemClass));
-                ElementOperations.Merge(parent, group.CreatePrototype());
+                ProtoElementBase item = new ProtoElementBase(itemClass.Id, Guid.NewGuid(), new List<PropertyAssignment>());
+                ElementOperations.Merge(parent, new ElementGroupPrototype(new[] { item }, new[] { item }, new ProtoLink[0]));
                 transaction.Commit();
             }
         }

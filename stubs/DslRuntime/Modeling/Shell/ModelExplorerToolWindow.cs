@@ -93,10 +93,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             if (trackSelection != null) trackSelection.OnSelectChange(this);
         }
 
-        /// <summary>The package resource id and index of the window's icon.</summary>
-        internal int IconResource { get { return this.BitmapResource; } }
-        internal int IconIndex { get { return this.BitmapIndex; } }
-
         int ISelectionContainer.CountObjects(uint dwFlags, out uint pc)
         {
             pc = (uint)this.selection.Count;

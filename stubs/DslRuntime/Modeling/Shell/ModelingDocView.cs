@@ -40,9 +40,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>The package's service provider.</summary>
         internal IServiceProvider ServiceProvider { get { return this.serviceProvider; } }
 
-        /// <summary>The selected objects.</summary>
-        internal IList<object> Selection { get { return this.selection.AsReadOnly(); } }
-
         /// <summary>Loads the view from its loaded document data.</summary>
         internal abstract void Load();
 

@@ -8,14 +8,13 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 {
     /// <summary>
     /// The base of a designer package, on the real Shell <see cref="Microsoft.VisualStudio.Shell.Package"/>: it keeps
-    /// the package's tool windows (created on demand through the environment's <see cref="IVsUIShell"/>) and its
-    /// toolbox items (built by <see cref="CreateToolboxItems"/> the first time the environment asks for them).
+    /// the package's tool windows (created on demand through the environment's <see cref="IVsUIShell"/>) and puts its
+    /// toolbox items (<see cref="CreateToolboxItems"/>) in the environment's toolbox.
     /// </summary>
     public abstract class ModelingPackage : Microsoft.VisualStudio.Shell.Package
     {
         private readonly List<Type> toolWindowTypes = new List<Type>();
         private readonly Dictionary<Type, Microsoft.VisualStudio.Shell.ToolWindowPane> toolWindows = new Dictionary<Type, Microsoft.VisualStudio.Shell.ToolWindowPane>();
-        private IList<ModelingToolboxItem> toolboxItems;
 
         /// <summary>
         /// True when the package runs in a development instance of the environment that sets the toolbox up itself;
@@ -23,10 +22,12 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// </summary>
         protected bool DesignTimeRunMode { get { return true; } }
 
-        /// <summary>Marks the toolbox items for creation; they are built the first time they are asked for.</summary>
+        /// <summary>Adds the package's toolbox items to the environment's toolbox, each in its tab.</summary>
         protected void SetupDynamicToolbox()
         {
-            this.DynamicToolbox = true;
+            System.Drawing.Design.IToolboxService toolbox = this.GetService(typeof(System.Drawing.Design.IToolboxService)) as System.Drawing.Design.IToolboxService;
+            if (toolbox == null) return;
+            foreach (ModelingToolboxItem item in this.CreateToolboxItems() ?? new List<ModelingToolboxItem>()) toolbox.AddToolboxItem(item, item.TabName);
         }
 
         /// <summary>Registers a tool window type of the package; <see cref="GetToolWindow"/> creates its window.</summary>
@@ -67,21 +68,5 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         {
             return new List<ModelingToolboxItem>();
         }
-
-        /// <summary>True once <see cref="SetupDynamicToolbox"/> was called.</summary>
-        internal bool DynamicToolbox { get; private set; }
-
-        /// <summary>The toolbox items, created on first use (as the environment does when a designer first opens).</summary>
-        internal IList<ModelingToolboxItem> ToolboxItems
-        {
-            get
-            {
-                if (this.toolboxItems == null) this.toolboxItems = this.CreateToolboxItems() ?? new List<ModelingToolboxItem>();
-                return this.toolboxItems;
-            }
-        }
-
-        /// <summary>The registered tool window types.</summary>
-        internal IList<Type> ToolWindowTypes { get { return this.toolWindowTypes; } }
     }
 }

@@ -18,8 +18,21 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         {
         }
 
-        /// <summary>The diagram the view shows.</summary>
-        public Diagram Diagram { get; set; }
+        private Diagram diagram;
+
+        /// <summary>The diagram the view shows; setting it makes the diagram's view, with the environment's toolbox.</summary>
+        public Diagram Diagram
+        {
+            get { return this.diagram; }
+            set
+            {
+                this.diagram = value;
+                this.DiagramView = value == null ? null : new DiagramView(value, this.ServiceProvider == null ? null : this.ServiceProvider.GetService(typeof(System.Drawing.Design.IToolboxService)) as System.Drawing.Design.IToolboxService);
+            }
+        }
+
+        /// <summary>The view of the diagram.</summary>
+        internal DiagramView DiagramView { get; private set; }
 
         /// <summary>The diagram the view shows.</summary>
         public Diagram CurrentDiagram { get { return this.Diagram; } }
@@ -39,16 +52,12 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>Called after the selection changed.</summary>
         protected virtual void OnSelectionChanged(EventArgs e) { }
 
-        /// <summary>True once <see cref="LoadView"/> succeeded.</summary>
-        internal bool IsLoaded { get; private set; }
-
         internal CommandID ContextMenu { get { return this.ContextMenuId; } }
         internal string ToolboxTabName { get { return this.DefaultToolboxTabName; } }
-        internal int ToolboxTabItemsCount { get { return this.DefaultToolboxTabToolboxItemsCount; } }
 
         internal override void Load()
         {
-            this.IsLoaded = this.LoadView();
+            this.LoadView();
         }
 
         internal override void OnSelectionChangedCore(EventArgs e)
