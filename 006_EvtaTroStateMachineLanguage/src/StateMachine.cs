@@ -390,7 +390,7 @@ namespace EvtaTro.StateMachineLanguage
 					}
 
 					if (!CheckForOrthogonalConditions(conditions))
-						invalidStates[trigger] = stateTransitions[trigger];
+						invalidStates[state.Id + "/" + trigger] = stateTransitions[trigger];
 				}
 			}
 			

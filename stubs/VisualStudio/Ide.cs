@@ -33,6 +33,7 @@ namespace EvtaTro.VisualStudio
 		{
 			this.output = output;
 			this.environment = new Environment(solutionFolder) { Out = output };
+			this.environment.AddService(typeof(EnvDTE.DTE), new Dte(this, this.environment));
 		}
 
 		/// <summary>Loads every *.DslPackage.dll in <paramref name="folder"/>: registers its package's attributes, then sites the package.</summary>
@@ -62,17 +63,6 @@ namespace EvtaTro.VisualStudio
 					this.output.WriteLine("Package load failure: " + Path.GetFileName(file) + ": " + inner.GetType().Name + ": " + inner.Message);
 				}
 			}
-		}
-
-		/// <summary>Serves the T4 service with the directive processors the loaded packages registered.</summary>
-		internal void ServeTextTemplating()
-		{
-			Dictionary<string, Type> processors = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
-			foreach (KeyValuePair<string, Type> processor in this.Packages.SelectMany(p => p.DirectiveProcessors)) processors[processor.Key] = processor.Value;
-			this.environment.AddService(typeof(STextTemplating), new TextTemplatingService(processors));
-			// The T4 option Tools > Options > Text Templating > "Show security message", set to False as a user would:
-			// the stand-in IDE has no security dialog to answer before a custom tool runs.
-			new OrchestratorOptionsAutomation(this.environment).ShowWarningDialog = false;
 		}
 
 		/// <summary>Runs one command line; false for <c>quit</c>.</summary>
@@ -109,6 +99,7 @@ namespace EvtaTro.VisualStudio
 					case "customtool": this.CustomTool(Argument(args, "FILE")); break;
 					default: this.output.WriteLine("Unknown command: " + words[0]); break;
 				}
+				this.Repaint();
 			}
 			catch (NotImplementedException e)
 			{
@@ -127,8 +118,19 @@ namespace EvtaTro.VisualStudio
 			return true;
 		}
 
+		/// <summary>Repaints the open designers after a command, as their windows do: each shape's decorators read their properties again.</summary>
+		private void Repaint()
+		{
+			foreach (WindowFrame window in this.environment.DocumentWindows.ToList())
+			{
+				SingleDiagramDocView view = window.View as SingleDiagramDocView;
+				if (view != null && view.Diagram != null && !view.Diagram.IsDeleted) view.Diagram.DescribeShapes();
+			}
+		}
+
 		#region Documents
-		private void Open(string file)
+		/// <summary>Opens a file (relative to the solution folder) in the editor registered for its extension, or activates its window; prints the Error List.</summary>
+		internal void Open(string file)
 		{
 			string path = Path.GetFullPath(Path.Combine(this.environment.SolutionFolder, file));
 			WindowFrame open = this.environment.DocumentWindows.FirstOrDefault(w => string.Equals(w.FileName, path, StringComparison.OrdinalIgnoreCase));
@@ -194,36 +196,14 @@ namespace EvtaTro.VisualStudio
 		#endregion
 
 		/// <summary>
-		/// Runs the custom tool that the package of the file's designer registers (ProvideCodeGenerator): the generator is
-		/// sited in a project item whose site is the environment, generates from the file, and its output is written beside
-		/// the file with the generator's extension.
+		/// Runs the custom tool that the package of the file's designer registers (ProvideCodeGenerator), or T4 itself for
+		/// a .tt file, as Visual Studio does for a project item whose Custom Tool is set; the output is written beside the file.
 		/// </summary>
 		private void CustomTool(string file)
 		{
 			string path = Path.GetFullPath(Path.Combine(this.environment.SolutionFolder, file));
 			if (!File.Exists(path)) throw new UsageException("File not found: " + this.Relative(path));
-			CodeGeneratorRegistration registration = this.Packages.Where(p => p.Editors.Any(e => string.Equals(e.Extension, Path.GetExtension(path), StringComparison.OrdinalIgnoreCase)))
-				.SelectMany(p => p.CodeGenerators).FirstOrDefault();
-			if (registration == null) throw new UsageException("No custom tool is registered for " + Path.GetExtension(path) + " files.");
-			object generator = Activator.CreateInstance(registration.Type);
-			CustomToolSite site = new CustomToolSite(this.environment);
-			((Microsoft.VisualStudio.OLE.Interop.IObjectWithSite)generator).SetSite(site);
-			IVsSingleFileGenerator singleFileGenerator = (IVsSingleFileGenerator)generator;
-			IntPtr[] contents = new IntPtr[1];
-			uint size;
-			int result = singleFileGenerator.Generate(path, File.ReadAllText(path), string.Empty, contents, out size, site);
-			byte[] bytes = new byte[size];
-			if (contents[0] != IntPtr.Zero)
-			{
-				System.Runtime.InteropServices.Marshal.Copy(contents[0], bytes, 0, (int)size);
-				System.Runtime.InteropServices.Marshal.FreeCoTaskMem(contents[0]);
-			}
-			string extension;
-			ErrorHandler.ThrowOnFailure(singleFileGenerator.DefaultExtension(out extension));
-			string outputFile = Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + extension);
-			if (ErrorHandler.Succeeded(result)) File.WriteAllBytes(outputFile, bytes);
-			this.output.WriteLine("Ran custom tool " + registration.Name + " on " + this.Relative(path) + (ErrorHandler.Succeeded(result) ? ": wrote " + this.Relative(outputFile) + " (" + size + " bytes)" : ": failed (hr 0x" + result.ToString("X8") + ")"));
-			foreach (Tuple<bool, string, int, int> error in site.Errors) this.output.WriteLine("  " + (error.Item1 ? "Warning" : "Error").PadRight(8) + this.Relative(path) + "(" + error.Item3 + "," + error.Item4 + "): " + error.Item2);
+			TextTemplatingHost.RunCustomTool(this.Packages.Select(p => p.Package), path, this.output);
 		}
 
 		#region Explorer, toolbox, selection
@@ -266,7 +246,7 @@ namespace EvtaTro.VisualStudio
 		/// <summary>The toolbox item of the active designer's tab with that name.</summary>
 		private ModelingToolboxItem ToolboxItem(SingleDiagramDocView view, string name)
 		{
-			ModelingToolboxItem item = this.environment.Toolbox.GetToolboxItems(view.ToolboxTabName).OfType<ModelingToolboxItem>().FirstOrDefault(i => string.Equals(i.DisplayName, name, StringComparison.OrdinalIgnoreCase));
+			ModelingToolboxItem item = this.environment.Toolbox.GetToolboxItems(view.ToolboxTabName).OfType<ModelingToolboxItem>().FirstOrDefault(i => string.Equals(i.DisplayName.Replace(" ", string.Empty), name.Replace(" ", string.Empty), StringComparison.OrdinalIgnoreCase));
 			if (item == null) throw new UsageException("No toolbox item '" + name + "' in the tab '" + view.ToolboxTabName + "'.");
 			return item;
 		}
@@ -288,7 +268,7 @@ namespace EvtaTro.VisualStudio
 			SingleDiagramDocView view = (SingleDiagramDocView)frame.View;
 			if (view.Diagram == null) throw new UsageException("The designer shows no diagram.");
 			IList<ShapeDescription> shapes = view.Diagram.DescribeShapes();
-			this.output.WriteLine("Diagram " + view.Diagram.GetType().Name + ": " + shapes.Count(d => !d.IsConnector) + " shapes, " + shapes.Count(d => d.IsConnector) + " connectors");
+			this.output.WriteLine("Diagram " + view.Diagram.GetType().Name + ": " + shapes.Count(d => !d.IsConnector) + " shapes, " + shapes.Count(d => d.IsConnector) + " connectors" + (view.Diagram.ShowGrid ? string.Empty : ", grid hidden"));
 			foreach (ShapeDescription shape in shapes)
 			{
 				foreach (string line in shape.ToString().Split(new[] { System.Environment.NewLine }, StringSplitOptions.None)) this.output.WriteLine("  " + line);
@@ -346,6 +326,21 @@ namespace EvtaTro.VisualStudio
 					if (view.Diagram == null) throw new UsageException("The designer shows no diagram.");
 					view.SelectObjects(new object[] { view.Diagram });
 					this.output.WriteLine("Selected the diagram");
+					return;
+				}
+				int arrow = name.IndexOf("->", StringComparison.Ordinal);
+				if (arrow > 0)
+				{
+					string[] target = name.Substring(arrow + 2).Split('#');
+					ModelElement from = this.FindElement(view.DocData.Store, name.Substring(0, arrow)), to = this.FindElement(view.DocData.Store, target[0]);
+					List<BinaryLinkShape> connectors = view.Diagram.Descendants.OfType<BinaryLinkShape>().Where(c => c.FromShape != null && c.FromShape.ModelElement == from && c.ToShape != null && c.ToShape.ModelElement == to).ToList();
+					int index = 1;
+					if (connectors.Count == 0) throw new UsageException("No connector from " + name.Substring(0, arrow) + " to " + target[0] + " on the diagram.");
+					if (target.Length == 1 && connectors.Count > 1) throw new UsageException("'" + name + "' is ambiguous: " + connectors.Count + " connectors; add #1 to #" + connectors.Count + ".");
+					if (target.Length > 1 && (!int.TryParse(target[1], out index) || index < 1 || index > connectors.Count)) throw new UsageException("No connector " + name + ".");
+					BinaryLinkShape connector = connectors[index - 1];
+					view.SelectObjects(new object[] { connector });
+					this.output.WriteLine("Selected " + name + " (" + connector.ModelElement.GetDomainClass().DisplayName + ")");
 					return;
 				}
 				ModelElement element = this.FindElement(view.DocData.Store, name);

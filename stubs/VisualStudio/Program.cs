@@ -23,7 +23,6 @@ namespace EvtaTro.VisualStudio
 			Ide ide = new Ide(solutionFolder, Console.Out);
 			Console.Out.WriteLine("Visual Studio (stand-in) in " + solutionFolder);
 			ide.LoadPackages(AppDomain.CurrentDomain.BaseDirectory);
-			ide.ServeTextTemplating();
 			string line;
 			while ((line = Console.In.ReadLine()) != null)
 			{

@@ -162,7 +162,9 @@ namespace Microsoft.VisualStudio.Modeling
         /// <summary>True when <paramref name="target"/> accepts every root of the prototype.</summary>
         internal static bool CanMerge(ModelElement target, ElementGroupPrototype prototype)
         {
+            // A prototype copied from another designer's store (classes this store has not loaded) is not mergeable here.
             return target != null && prototype != null && prototype.RootProtoElements.Count > 0
+                && prototype.RootProtoElements.Concat(prototype.ProtoElements).All(p => target.Store.DomainDataDirectory.Find(p.DomainClassId) is DomainClassInfo)
                 && prototype.RootProtoElements.All(root => target.CallCanMerge(root, prototype));
         }
 

@@ -1,6 +1,4 @@
 // Stand-in for Microsoft.Internal.VisualStudio.Interop: the types the Shell's MpfHelpers holds while a package is sited.
-using System.Reflection;
-[assembly: AssemblyVersion("17.0.0.0")]
 
 namespace Microsoft.Internal.VisualStudio.Shell.Interop
 {

@@ -1,6 +1,4 @@
 // Stand-in for WPF's PresentationFramework: what Microsoft.VisualStudio.Shell touches while a package is sited.
-using System.Reflection;
-[assembly: AssemblyVersion("4.0.0.0")]
 
 namespace System.Windows
 {
