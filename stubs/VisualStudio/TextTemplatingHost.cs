@@ -31,7 +31,7 @@ namespace EvtaTro.VisualStudio
 
 		private readonly List<Package> packages;
 		private readonly TextWriter output;
-		private readonly Engine engine = new Engine();
+		private Engine engine;
 		private readonly List<CompilerError> errors = new List<CompilerError>();
 		private bool sessionErrors;
 
@@ -105,6 +105,9 @@ namespace EvtaTro.VisualStudio
 			{
 				IDisposable disposable = generator as IDisposable;
 				if (disposable != null) disposable.Dispose();
+				// The engine's finalizer flushes its telemetry and waits for it, which never ends while an AppDomain unloads.
+				if (this.engine != null) this.engine.Dispose();
+				this.engine = null;
 			}
 
 			foreach (CompilerError error in this.errors) this.output.WriteLine(Format(error, file));
@@ -146,12 +149,18 @@ namespace EvtaTro.VisualStudio
 
 		ITextTemplatingEngine ITextTemplatingComponents.Engine
 		{
-			get { return this.engine; }
+			get { return this.TemplatingEngine; }
 		}
 
 		ITextTemplatingEngineHost ITextTemplatingComponents.Host
 		{
 			get { return this; }
+		}
+
+		/// <summary>The real T4 engine of the run, made when first asked for; a custom tool run disposes it at its end.</summary>
+		private Engine TemplatingEngine
+		{
+			get { return this.engine ?? (this.engine = new Engine()); }
 		}
 
 		public void BeginErrorSession()
@@ -171,7 +180,7 @@ namespace EvtaTro.VisualStudio
 			this.Hierarchy = hierarchy;
 			try
 			{
-				return this.engine.ProcessTemplate(content, this);
+				return this.TemplatingEngine.ProcessTemplate(content, this);
 			}
 			catch (Exception e)
 			{
@@ -185,7 +194,7 @@ namespace EvtaTro.VisualStudio
 			this.InputFile = inputFile;
 			this.Callback = callback;
 			string language;
-			return this.engine.PreprocessTemplate(content, this, className, classNamespace, out language, out references);
+			return this.TemplatingEngine.PreprocessTemplate(content, this, className, classNamespace, out language, out references);
 		}
 		#endregion
 
