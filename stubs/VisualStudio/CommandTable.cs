@@ -26,20 +26,16 @@ namespace EvtaTro.VisualStudio
 		private static readonly Dictionary<string, CommandKey> KnownSymbols = new Dictionary<string, CommandKey>
 		{
 			{ "cmdidCopy", new CommandKey(StandardCommandSet, 15) },
-			{ "cmdidCut", new CommandKey(StandardCommandSet, 16) },
 			{ "cmdidDelete", new CommandKey(StandardCommandSet, 17) },
 			{ "cmdidPaste", new CommandKey(StandardCommandSet, 26) },
-			{ "cmdidPropertiesWindow", new CommandKey(StandardCommandSet, 235) },
 			{ "IDG_VS_WNDO_OTRWNDWS1", new CommandKey(MainMenu, OtherWindowsGroup) },
 		};
 
 		private static readonly Dictionary<CommandKey, string> KnownTexts = new Dictionary<CommandKey, string>
 		{
 			{ new CommandKey(StandardCommandSet, 15), "Copy" },
-			{ new CommandKey(StandardCommandSet, 16), "Cut" },
 			{ new CommandKey(StandardCommandSet, 17), "Delete" },
 			{ new CommandKey(StandardCommandSet, 26), "Paste" },
-			{ new CommandKey(StandardCommandSet, 235), "Properties Window" },
 		};
 
 		private static readonly XNamespace Vsct = "http://schemas.microsoft.com/VisualStudio/2005-10-18/CommandTable";
@@ -67,9 +63,9 @@ namespace EvtaTro.VisualStudio
 				table.guidSymbols[(string)guidSymbol.Attribute("name")] = new Guid((string)guidSymbol.Attribute("value"));
 				foreach (XElement idSymbol in guidSymbol.Elements(Vsct + "IDSymbol")) table.idSymbols[(string)guidSymbol.Attribute("name") + "/" + (string)idSymbol.Attribute("name")] = ParseNumber((string)idSymbol.Attribute("value"));
 			}
-			foreach (XElement element in document.Descendants(Vsct + "Menu")) table.Add(table.Menus, element, CommandItemKind.Menu);
-			foreach (XElement element in document.Descendants(Vsct + "Group")) table.Add(table.Groups, element, CommandItemKind.Group);
-			foreach (XElement element in document.Descendants(Vsct + "Button")) table.Add(table.Buttons, element, CommandItemKind.Button);
+			foreach (XElement element in document.Descendants(Vsct + "Menu")) table.Add(table.Menus, element);
+			foreach (XElement element in document.Descendants(Vsct + "Group")) table.Add(table.Groups, element);
+			foreach (XElement element in document.Descendants(Vsct + "Button")) table.Add(table.Buttons, element);
 			foreach (XElement element in document.Descendants(Vsct + "CommandPlacement"))
 			{
 				XElement parent = element.Element(Vsct + "Parent");
@@ -97,16 +93,16 @@ namespace EvtaTro.VisualStudio
 			if (this.Buttons.TryGetValue(key, out item) || this.Menus.TryGetValue(key, out item)) return item;
 			string text;
 			KnownTexts.TryGetValue(key, out text);
-			return new CommandItem(CommandItemKind.Button, key, text ?? key.ToString(), 0, new string[0]);
+			return new CommandItem(key, text ?? key.ToString(), 0, new string[0]);
 		}
 
-		private void Add(Dictionary<CommandKey, CommandItem> items, XElement element, CommandItemKind kind)
+		private void Add(Dictionary<CommandKey, CommandItem> items, XElement element)
 		{
 			CommandKey key = this.Key(element);
 			XElement strings = element.Element(Vsct + "Strings");
 			string text = strings == null ? null : (string)strings.Element(Vsct + "ButtonText") ?? (string)strings.Element(Vsct + "CommandName");
 			int priority = ParseNumber((string)element.Attribute("priority") ?? "0");
-			items[key] = new CommandItem(kind, key, text ?? string.Empty, priority, element.Elements(Vsct + "CommandFlag").Select(f => f.Value.Trim()).ToArray());
+			items[key] = new CommandItem(key, text ?? string.Empty, priority, element.Elements(Vsct + "CommandFlag").Select(f => f.Value.Trim()).ToArray());
 			XElement parent = element.Element(Vsct + "Parent");
 			if (parent != null) this.Placements.Add(new Placement(key, this.Key(parent), priority));
 		}
@@ -151,27 +147,17 @@ namespace EvtaTro.VisualStudio
 		public override string ToString() { return this.Guid.ToString("B") + ":0x" + this.Id.ToString("X4", CultureInfo.InvariantCulture); }
 	}
 
-	/// <summary>What a command table item is.</summary>
-	internal enum CommandItemKind
-	{
-		Menu,
-		Group,
-		Button,
-	}
-
 	/// <summary>A menu, group or button of a command table.</summary>
 	internal sealed class CommandItem
 	{
-		internal CommandItem(CommandItemKind kind, CommandKey key, string text, int priority, string[] flags)
+		internal CommandItem(CommandKey key, string text, int priority, string[] flags)
 		{
-			this.Kind = kind;
 			this.Key = key;
 			this.Text = text;
 			this.Priority = priority;
 			this.Flags = flags;
 		}
 
-		internal CommandItemKind Kind { get; }
 		internal CommandKey Key { get; }
 		internal string Text { get; }
 		internal int Priority { get; }

@@ -14,9 +14,6 @@ namespace EvtaTro.VisualStudio
 	{
 		private ISelectionContainer selectionContainer;
 
-		/// <summary>The selection container of the active window.</summary>
-		internal ISelectionContainer SelectionContainer { get { return this.selectionContainer; } }
-
 		/// <summary>The selected objects of the active window.</summary>
 		internal object[] Selection
 		{

@@ -75,13 +75,9 @@ namespace EvtaTro.VisualStudio
 		}
 		#endregion
 
-		#region IVsActivityLog: entries are kept, errors are shown
-		/// <summary>The activity log's entries.</summary>
-		internal readonly List<string> ActivityLog = new List<string>();
-
+		#region IVsActivityLog: errors are shown
 		int IVsActivityLog.LogEntry(uint actType, string pszSource, string pszDescription)
 		{
-			this.ActivityLog.Add(pszSource + ": " + pszDescription);
 			if (actType == (uint)__ACTIVITYLOG_ENTRYTYPE.ALE_ERROR) this.Out.WriteLine("Activity log error (" + pszSource + "): " + pszDescription);
 			return VSConstants.S_OK;
 		}

@@ -21,7 +21,7 @@ namespace EvtaTro.VisualStudio
 	/// <summary>
 	/// The environment as its user sees it: it loads the packages beside the program, then runs commands (open,
 	/// explorer, select, properties, menu, command, save...) and prints what Visual Studio would show. The command
-	/// set and output formats are in scratch/IDE-COMMANDS.md (README).
+	/// set and output formats are in README.md.
 	/// </summary>
 	internal sealed partial class Ide
 	{
@@ -68,10 +68,12 @@ namespace EvtaTro.VisualStudio
 		/// <summary>Runs one command line; false for <c>quit</c>.</summary>
 		internal bool Run(string line)
 		{
-			List<string> words = Tokenize(line);
+			List<int> starts = new List<int>();
+			List<string> words = Tokenize(line, starts);
 			if (words.Count == 0) return true;
 			string command = words[0].ToLowerInvariant();
 			List<string> args = words.Skip(1).ToList();
+			List<string> typed = starts.Skip(1).Select(start => AsTyped(line.Substring(start))).ToList();
 			try
 			{
 				switch (command)
@@ -82,8 +84,8 @@ namespace EvtaTro.VisualStudio
 					case "explorer": this.Explorer(); break;
 					case "select": this.Select(string.Join(" ", args)); break;
 					case "properties": this.Properties(); break;
-					case "set": this.Set(args); break;
-					case "edit": this.Edit(args); break;
+					case "set": this.Set(args, typed); break;
+					case "edit": this.Edit(args, typed); break;
 					case "menu": this.Menu(); break;
 					case "command": this.Command(string.Join(" ", args)); break;
 					case "delete": this.RunStandard(StandardCommands.Delete, "Delete"); break;
@@ -289,7 +291,6 @@ namespace EvtaTro.VisualStudio
 			try { connected = view.Diagram.RunConnectGesture(from, to); }
 			finally { this.environment.Toolbox.SelectedToolboxItemUsed(); }
 			if (!connected) throw new UsageException("'" + item.DisplayName + "' cannot connect " + args[1] + " to " + args[2] + ".");
-			((ModelingDocData)frame.DocData).IsDirty = true;
 			this.output.WriteLine("Connected " + args[1] + " to " + args[2] + " with '" + item.DisplayName + "'");
 		}
 
@@ -307,7 +308,6 @@ namespace EvtaTro.VisualStudio
 			ShapeElement target = targetName == null ? null : this.ShapeOf(view, targetName);
 			IList<ModelElement> added = view.Diagram.Drop(item.Prototype, target, null);
 			if (added == null) throw new UsageException("'" + item.DisplayName + "' cannot be dropped on " + (targetName ?? "the diagram") + ".");
-			((ModelingDocData)frame.DocData).IsDirty = true;
 			this.output.WriteLine("Dropped '" + item.DisplayName + "' on " + (targetName ?? "the diagram") + ": added " + string.Join(", ", added.Select(Describe)));
 		}
 
@@ -393,7 +393,6 @@ namespace EvtaTro.VisualStudio
 		{
 			WindowFrame frame = this.RequireDocument();
 			this.Invoke(this.PackageOf(frame), new CommandKey(id.Guid, id.ID), text);
-			((ModelingDocData)frame.DocData).IsDirty |= id != StandardCommands.Copy;
 		}
 
 		/// <summary>Asks the command's status, as a click does, and runs it when it is visible and enabled; prints the Error List when the command changed it.</summary>
@@ -530,14 +529,17 @@ namespace EvtaTro.VisualStudio
 			return string.Join(" ", args);
 		}
 
-		/// <summary>Splits a command line at blanks; "double quotes" keep blanks in a word, and "" is an empty word.</summary>
-		internal static List<string> Tokenize(string line)
+		/// <summary>Splits a command line at blanks; "double quotes" keep blanks in a word, and "" is an empty word. <paramref name="starts"/> gets where each word begins in the line.</summary>
+		internal static List<string> Tokenize(string line, List<int> starts)
 		{
 			List<string> words = new List<string>();
 			StringBuilder word = null;
 			bool quoted = false;
-			foreach (char c in line ?? string.Empty)
+			line = line ?? string.Empty;
+			for (int i = 0; i < line.Length; i++)
 			{
+				char c = line[i];
+				if (word == null && (c == '"' || !char.IsWhiteSpace(c))) starts.Add(i);
 				if (c == '"')
 				{
 					quoted = !quoted;
@@ -555,6 +557,13 @@ namespace EvtaTro.VisualStudio
 			}
 			if (word != null) words.Add(word.ToString());
 			return words;
+		}
+
+		/// <summary>The rest of a command line from a word on, as typed (quotes kept); exactly "" is the empty string.</summary>
+		private static string AsTyped(string rest)
+		{
+			rest = rest.Trim();
+			return rest == "\"\"" ? string.Empty : rest;
 		}
 		#endregion
 	}

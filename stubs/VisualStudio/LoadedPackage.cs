@@ -22,17 +22,14 @@ namespace EvtaTro.VisualStudio
 		private LoadedPackage(Type packageType)
 		{
 			this.PackageType = packageType;
-			this.Assembly = packageType.Assembly;
 		}
 
 		internal Type PackageType { get; }
-		internal Assembly Assembly { get; }
 		internal Package Package { get; private set; }
 		internal readonly List<EditorRegistration> Editors = new List<EditorRegistration>();
 		internal readonly List<Type> ToolWindows = new List<Type>();
 		internal readonly Dictionary<string, Type> DirectiveProcessors = new Dictionary<string, Type>();
 		internal readonly List<CodeGeneratorRegistration> CodeGenerators = new List<CodeGeneratorRegistration>();
-		internal bool IsDslToolsEditor { get; private set; }
 		internal int MenuResourceId { get; private set; }
 		internal CommandTable CommandTable { get; private set; }
 
@@ -65,9 +62,6 @@ namespace EvtaTro.VisualStudio
 							break;
 						case "ProvideDirectiveProcessorAttribute":
 							package.DirectiveProcessors[(string)args[1].Value] = (Type)args[0].Value;
-							break;
-						case "RegisterAsDslToolsEditorAttribute":
-							package.IsDslToolsEditor = true;
 							break;
 					}
 				}

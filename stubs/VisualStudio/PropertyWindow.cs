@@ -28,14 +28,14 @@ namespace EvtaTro.VisualStudio
 			foreach (DomainPropertyInfo property in BrowsableProperties(element)) this.PrintProperty(element, property);
 		}
 
-		private void Set(List<string> args)
+		private void Set(List<string> args, List<string> typed)
 		{
 			ModelElement element = this.SelectedElement();
 			int used;
 			DomainPropertyInfo property = FindProperty(element, args, out used);
 			if (args.Count <= used) throw new UsageException("Usage: set PROPERTY VALUE");
 			if (IsReadOnly(property)) throw new UsageException(property.DisplayName + " is read-only.");
-			string text = string.Join(" ", args.Skip(used));
+			string text = typed[used];
 			object value;
 			try { value = TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(text); }
 			catch (Exception e) when (e is FormatException || e is NotSupportedException || e.InnerException is FormatException)
@@ -51,7 +51,7 @@ namespace EvtaTro.VisualStudio
 		/// of the line is selected and clicked (nothing is clicked when it is missing); a modal editor's dialog is shown,
 		/// the text after the button name is typed into its text box, then that button (or menu item) is clicked.
 		/// </summary>
-		private void Edit(List<string> args)
+		private void Edit(List<string> args, List<string> typed)
 		{
 			ModelElement element = this.SelectedElement();
 			int used;
@@ -63,7 +63,7 @@ namespace EvtaTro.VisualStudio
 			Type editorType = FindType(attribute.EditorTypeName);
 			UITypeEditor editor = (UITypeEditor)Activator.CreateInstance(editorType);
 			PropertyContext context = new PropertyContext(element, TypeDescriptor.GetProperties(element)[property.PropertyInfo.Name]);
-			EditorService service = new EditorService(this.output, args.Skip(used).ToList());
+			EditorService service = new EditorService(this.output, args.Skip(used).ToList(), args.Count > used + 1 ? typed[used + 1] : null);
 			object oldValue = property.GetValue(element);
 			this.output.WriteLine("Opened " + editorType.Name + " (" + editor.GetEditStyle(context) + ") for " + property.DisplayName);
 			object newValue = editor.EditValue(context, service, oldValue);
@@ -83,8 +83,6 @@ namespace EvtaTro.VisualStudio
 				property.SetValue(element, value);
 				transaction.Commit();
 			}
-			ModelingDocData docData = this.environment.ActiveDocument == null ? null : this.environment.ActiveDocument.DocData as ModelingDocData;
-			if (docData != null) docData.IsDirty = true;
 		}
 
 		private void PrintProperty(ModelElement element, DomainPropertyInfo property)
@@ -180,12 +178,14 @@ namespace EvtaTro.VisualStudio
 		{
 			private readonly System.IO.TextWriter output;
 			private readonly List<string> actions;
+			private readonly string typed;
 			private Form dropDown;
 
-			internal EditorService(System.IO.TextWriter output, List<string> actions)
+			internal EditorService(System.IO.TextWriter output, List<string> actions, string typed)
 			{
 				this.output = output;
 				this.actions = actions;
+				this.typed = typed;
 			}
 
 			public object GetService(Type serviceType) { return serviceType == typeof(IWindowsFormsEditorService) ? this : null; }
@@ -264,14 +264,14 @@ namespace EvtaTro.VisualStudio
 				string button = this.actions[0];
 				if (this.actions.Count > 1)
 				{
-					string text = Unescape(string.Join(" ", this.actions.Skip(1)));
+					string text = this.typed;
 					if (textBox == null) this.output.WriteLine("  The dialog has no text box to type in.");
 					else
 					{
 						textBox.Focus();
 						textBox.SelectAll();
 						textBox.SelectedText = text;
-						this.output.WriteLine("  Typed: " + Escape(text));
+						this.output.WriteLine("  Typed: " + text);
 					}
 				}
 				ToolStripItem item = dialog.Controls.OfType<ToolStrip>().SelectMany(s => AllItems(s.Items)).FirstOrDefault(i => Same(i.Text, button));
@@ -312,18 +312,6 @@ namespace EvtaTro.VisualStudio
 
 			private static string Shown(string entry) { return entry.Length == 0 ? "\"\"" : entry; }
 			internal static string Escape(string text) { return (text ?? string.Empty).Replace("\\", "\\\\").Replace("\r\n", "\\n").Replace("\n", "\\n").Replace("\t", "\\t"); }
-
-			private static string Unescape(string text)
-			{
-				System.Text.StringBuilder result = new System.Text.StringBuilder();
-				for (int i = 0; i < text.Length; i++)
-				{
-					if (text[i] != '\\' || i + 1 == text.Length) { result.Append(text[i]); continue; }
-					char next = text[++i];
-					result.Append(next == 'n' ? "\n" : next == 't' ? "\t" : next.ToString());
-				}
-				return result.ToString();
-			}
 		}
 	}
 }

@@ -42,12 +42,6 @@ namespace EvtaTro.VisualStudio
 			this.output = output ?? Console.Out;
 		}
 
-		/// <summary>The errors and warnings of the last run.</summary>
-		public IList<CompilerError> Errors
-		{
-			get { return this.errors; }
-		}
-
 		/// <summary>
 		/// Runs <paramref name="file"/>'s custom tool and writes its output beside the file, named after it with the
 		/// extension that the template's output directive gives; prints the output's path, or the errors instead when

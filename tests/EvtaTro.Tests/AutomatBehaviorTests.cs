@@ -4,7 +4,7 @@ using Xunit;
 
 namespace EvtaTro.Tests
 {
-	/// <summary>Add/Edit Automat Behavior (issue 7): a class's <c>&lt;class&gt;.statemachine</c> file through the DTE.</summary>
+	/// <summary>Add/Edit Automat Behavior: a class's <c>&lt;class&gt;.statemachine</c> file through the DTE.</summary>
 	public class AutomatBehaviorTests
 	{
 		private const string DoorClasses = @"<?xml version=""1.0"" encoding=""utf-8""?>

@@ -6,10 +6,10 @@ using Xunit;
 
 namespace EvtaTro.Tests
 {
-	/// <summary>The Classes designer (issue 3) from the stand-in IDE: one test a job, then the rules the jobs rest on.</summary>
+	/// <summary>The Classes designer from the stand-in IDE: one test a job, then the rules the jobs rest on.</summary>
 	public class ClassesDesignerTests
 	{
-		/// <summary>An interface, an abstract class implementing it, a class deriving from that, and a delegate (notes/classes.md §2.3).</summary>
+		/// <summary>An interface, an abstract class implementing it, a class deriving from that, and a delegate.</summary>
 		private const string Sample = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <classesModel dslVersion=""1.0.0.0"" Id=""00000000-0000-0000-0000-000000000001"" xmlns=""http://schemas.microsoft.com/dsltools/ClassesLanguage"">
   <types>
@@ -125,6 +125,7 @@ namespace EvtaTro.Tests
 				ide.Run("open New.classes");
 				ide.Run("drop Class");
 				ide.Run("drop Delegate");
+				ide.Run("save");
 				ide.Run("select Class1");
 				foreach (string member in new[] { "Method", "Property", "Field", "Event" }) Assert.Contains("Ran 'Add " + member + "'.", ide.Run("command Add " + member));
 				ide.Run("select Delegate1");
@@ -139,6 +140,7 @@ namespace EvtaTro.Tests
 				string shapes = ide.Run("shapes");
 				Assert.Contains(Lines("    Methods: Run", "    Properties: Property1", "    Fields: (empty)", "    Events: Event1"), shapes);
 				Assert.Contains("    Parameters: sender", shapes);
+				Assert.Contains("Closed New.classes (unsaved changes discarded)", ide.Run("close"));
 			}
 		}
 
@@ -173,7 +175,7 @@ namespace EvtaTro.Tests
 					new[] { "IShape", "Namespace", "Geo" },
 					new[] { "ShapeChanged", "Type", "int" }, new[] { "shape", "Type", "object" }, new[] { "shape", "Name", "s" },
 					new[] { "Round/Area", "Static", "True" }, new[] { "Round/Area", "New", "True" }, new[] { "Round/Area", "Parameters", "int a" }, new[] { "Round/Area", "Type", "float" }, new[] { "Round/Area", "Name", "Size" },
-					new[] { "Title", "Initial Value", "none" }, new[] { "Radius", "Constant Kind", "True" }, new[] { "Radius", "Initial Value", "1" }, new[] { "Changed", "Inheritance Modifier", "virtual" },
+					new[] { "Title", "Initial Value", "\"none\"" }, new[] { "Radius", "Constant Kind", "True" }, new[] { "Radius", "Initial Value", "1" }, new[] { "Changed", "Inheritance Modifier", "virtual" },
 				};
 				foreach (string[] edit in edits)
 				{
@@ -182,7 +184,7 @@ namespace EvtaTro.Tests
 				}
 				ide.Run("answer Yes");
 				ide.Run("save");
-				ide.Run("close");
+				Assert.DoesNotContain("unsaved", ide.Run("close"));
 				ide.Run("open Sample.classes");
 				ide.Run("select Round");
 				string round = ide.Run("properties");
@@ -201,9 +203,9 @@ namespace EvtaTro.Tests
 				Assert.Contains(Lines("  Drop-down: \"\" | internal | public | [protected] | private", "  Clicked public", "  Access Modifier = public"), ide.Run("edit Access Modifier public"));
 				ide.Run("select Round/Size");
 				Assert.Contains(Lines("  Drop-down: \"\" | abstract | [override] | virtual | sealed", "  Clicked virtual", "  Inheritance Modifier = virtual"), ide.Run("edit Inheritance Modifier virtual"));
-				Assert.Contains(Lines("  Dialog 'Coding area : Round.Size', text: return System.Math.PI * Radius * Radius;", "  Typed: return 1;", "  Clicked Ok", "  Dialog closed: OK", "  Inner Code = return 1;"), ide.Run("edit Inner Code Ok return 1;"));
+				Assert.Contains(Lines("  Dialog 'Coding area : Round.Size', text: return System.Math.PI * Radius * Radius;", "  Typed: return \"1\";", "  Clicked Ok", "  Dialog closed: OK", "  Inner Code = return \"1\";"), ide.Run("edit Inner Code Ok return \"1\";"));
 				Assert.Contains(Lines("  Clicked Cancel", "  Dialog closed: Cancel", "  Inner Code unchanged"), ide.Run("edit Inner Code Cancel return 2;"));
-				Assert.Contains("  Inner Code = return 1;", ide.Run("properties"));
+				Assert.Contains("  Inner Code = return \"1\";", ide.Run("properties"));
 			}
 		}
 

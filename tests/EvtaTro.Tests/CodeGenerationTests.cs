@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EvtaTro.Tests
 {
-	/// <summary>Code generation (issue 6) from the stand-in IDE: the three custom tools, and templates written by hand.</summary>
+	/// <summary>Code generation from the stand-in IDE: the three custom tools, and templates written by hand.</summary>
 	public class CodeGenerationTests
 	{
 		/// <summary>An interface, a door that implements it (partial: door.statemachine is in the solution), a house and a delegate.</summary>

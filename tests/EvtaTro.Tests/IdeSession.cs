@@ -15,7 +15,7 @@ namespace EvtaTro.Tests
 	/// <summary>
 	/// The stand-in Visual Studio for one test: a temporary solution folder holding the given files, and an
 	/// <see cref="Ide"/> with the packages beside the test assembly loaded and the T4 service served, as the program
-	/// starts it. <see cref="Run"/> gives it one command line (scratch/IDE-COMMANDS.md) and returns what it printed.
+	/// starts it. <see cref="Run"/> gives it one command line (README.md) and returns what it printed.
 	/// Several sessions can live in one process (one at a time: parallelization is off below): every session runs on one
 	/// shared STA thread, because the real Shell binds its UI thread once a process, when the first package is sited;
 	/// 001's cached DTE is cleared at each start; the modeling clipboard is shared, as the system clipboard would be.

@@ -9,10 +9,10 @@ using Object = EvtaTro.ObjectsLanguage.Object;
 
 namespace EvtaTro.Tests
 {
-	/// <summary>The Objects designer (issue 4) from the stand-in IDE: one test a job, then the rule the connect job rests on.</summary>
+	/// <summary>The Objects designer from the stand-in IDE: one test a job, then the rule the connect job rests on.</summary>
 	public class ObjectsDesignerTests
 	{
-		/// <summary>A car (with automat behaviour) owning an engine and a wheel (notes/objects.md §2.3), as the designer writes it.</summary>
+		/// <summary>A car (with automat behaviour) owning an engine and a wheel, as the designer writes it.</summary>
 		private const string Sample = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <objectsModel dslVersion=""1.0.0.0"" Id=""741f2c55-7a9d-462c-9dba-f0a3f2ed2fd8"" generateStartPoint=""true"" outputMethod=""BuildCar"" className=""CarFactory"" namespace=""Demo.Generated"" xmlns=""http://schemas.microsoft.com/dsltools/ObjectsLanguage"">
   <objects>
@@ -142,7 +142,7 @@ namespace EvtaTro.Tests
 				string[][] edits =
 				{
 					new[] { "diagram", "Generate Start Point", "False" }, new[] { "diagram", "Output Method", "Make" }, new[] { "diagram", "Class Name", "Factory" }, new[] { "diagram", "Namespace", "Demo.X" },
-					new[] { "wheel", "Class Name", "Tyre" }, new[] { "wheel", "Namespace", "Demo.Round" }, new[] { "wheel", "Parameters", "1, 2" }, new[] { "wheel", "Has Automat Behavior", "True" }, new[] { "wheel", "Name", "tyre" },
+					new[] { "wheel", "Class Name", "Tyre" }, new[] { "wheel", "Namespace", "Demo.Round" }, new[] { "wheel", "Parameters", "1, \"gas\"" }, new[] { "wheel", "Has Automat Behavior", "True" }, new[] { "wheel", "Name", "tyre" },
 					new[] { "car->tyre", "Member Name", "Spare" },
 				};
 				foreach (string[] edit in edits)
@@ -161,7 +161,7 @@ namespace EvtaTro.Tests
 				ide.Run("select diagram");
 				Assert.Contains(Lines("  Class Name = Factory", "  Generate Start Point = False", "  Namespace = Demo.X", "  Output Method = Make"), ide.Run("properties"));
 				ide.Run("select tyre");
-				Assert.Contains(Lines("  Class Name = Tyre", "  Has Automat Behavior = True", "  Name = tyre", "  Namespace = Demo.Round", "  Parameters = 1, 2"), ide.Run("properties"));
+				Assert.Contains(Lines("  Class Name = Tyre", "  Has Automat Behavior = True", "  Name = tyre", "  Namespace = Demo.Round", "  Parameters = 1, \"gas\""), ide.Run("properties"));
 				ide.Run("select car->tyre");
 				Assert.Contains("  Member Name = Spare", ide.Run("properties"));
 			}

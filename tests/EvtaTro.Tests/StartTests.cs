@@ -5,7 +5,7 @@ using Xunit;
 
 namespace EvtaTro.Tests
 {
-	/// <summary>The start (issue 2): the stand-in Visual Studio starts in a solution folder with the packages and answers quit.</summary>
+	/// <summary>The start: the stand-in Visual Studio starts in a solution folder with the packages and answers quit.</summary>
 	public class StartTests
 	{
 		[Fact]

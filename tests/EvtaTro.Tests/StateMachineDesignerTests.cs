@@ -9,13 +9,13 @@ using Xunit;
 
 namespace EvtaTro.Tests
 {
-	/// <summary>The StateMachine designer (issue 5) from the stand-in IDE: one test a job, then the rules the jobs rest on.</summary>
+	/// <summary>The StateMachine designer from the stand-in IDE: one test a job, then the rules the jobs rest on.</summary>
 	public class StateMachineDesignerTests
 	{
 		/// <summary>The root Id of every model here; states are referenced as /RootId/Name.</summary>
 		private const string RootId = "3f2504e0-4f89-41d3-9a0c-0305e82c3301";
 
-		/// <summary>A door (notes/statemachine.md §2.3) as the designer writes it: Start, Closed, Opened, End and three transitions.</summary>
+		/// <summary>A door as the designer writes it: Start, Closed, Opened, End and three transitions.</summary>
 		private const string Door = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <stateMachine dslVersion=""1.0.0.0"" Id=""" + RootId + @""" namespace=""Demo.Doors"" className=""Door"" xmlns=""http://schemas.microsoft.com/dsltools/StateMachineLanguage"">
   <states>

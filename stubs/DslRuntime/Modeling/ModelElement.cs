@@ -128,7 +128,6 @@ namespace Microsoft.VisualStudio.Modeling
 
         internal bool CallCanMerge(ProtoElementBase rootElement, ElementGroupPrototype prototype) { return this.CanMerge(rootElement, prototype); }
         internal void CallMergeRelate(ModelElement sourceElement, ElementGroup elementGroup) { this.MergeRelate(sourceElement, elementGroup); }
-        internal void CallMergeDisconnect(ModelElement sourceElement) { this.MergeDisconnect(sourceElement); }
 
         public override string ToString()
         {
@@ -188,7 +187,7 @@ namespace Microsoft.VisualStudio.Modeling
             Moniker oldMoniker = this.rolePlayerMonikers[index];
             if (old == rolePlayer && oldMoniker == null) return;
             this.SetRolePlayerCore(index, role, rolePlayer, null);
-            Notification notification = old == null ? null : new Notification(NotificationKind.RolePlayerChanged, this, new RolePlayerChangedEventArgs(this, role, old, rolePlayer));
+            Notification notification = old == null ? null : new Notification(NotificationKind.RolePlayerChanged, this, new RolePlayerChangedEventArgs(this, role, rolePlayer));
             this.Store.TransactionManager.Record(() => this.SetRolePlayerCore(index, role, old, oldMoniker), notification);
         }
 
@@ -427,7 +426,7 @@ namespace Microsoft.VisualStudio.Modeling
             ModelElement counterpart = link.GetRolePlayer(this.TargetRole);
             this.sourceElement.Store.TransactionManager.Record(
                 () => { all.Remove(link); all.Insert(Math.Min(oldPosition, all.Count), link); },
-                new Notification(NotificationKind.RolePlayerOrderChanged, link, new RolePlayerOrderChangedEventArgs(this.sourceElement, this.sourceRole, counterpart, from, to)));
+                new Notification(NotificationKind.RolePlayerOrderChanged, link, new RolePlayerOrderChangedEventArgs(this.sourceElement, this.sourceRole, counterpart)));
         }
     }
 }

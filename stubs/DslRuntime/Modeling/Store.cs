@@ -65,11 +65,6 @@ namespace Microsoft.VisualStudio.Modeling
             }
         }
 
-        internal DomainModel GetDomainModel(Guid domainModelId)
-        {
-            return this.domainModels.FirstOrDefault(m => m.DomainModelId == domainModelId);
-        }
-
         public void AddMonikerResolver(Guid domainModelId, IMonikerResolver monikerResolver)
         {
             this.monikerResolvers[domainModelId] = monikerResolver;

@@ -19,6 +19,9 @@ namespace Microsoft.VisualStudio.Modeling
         /// <summary>The innermost open transaction, or null.</summary>
         internal Transaction CurrentTransaction { get { return this.open.Count == 0 ? null : this.open.Peek(); } }
 
+        /// <summary>Raised when an outermost transaction that changed the store commits.</summary>
+        internal event EventHandler TransactionCommitted;
+
         /// <summary>True while a rollback replays the undo log (nothing is logged then).</summary>
         internal bool Undoing { get; set; }
 
@@ -38,6 +41,11 @@ namespace Microsoft.VisualStudio.Modeling
         {
             if (this.CurrentTransaction != transaction) throw new InvalidOperationException("Transaction '" + transaction.Name + "' is not the innermost open transaction.");
             this.open.Pop();
+        }
+
+        internal void OnTransactionCommitted(Transaction transaction)
+        {
+            if (this.TransactionCommitted != null) this.TransactionCommitted(transaction, EventArgs.Empty);
         }
 
         /// <summary>The open transaction that a change is recorded in; throws when there is none.</summary>
@@ -95,6 +103,7 @@ namespace Microsoft.VisualStudio.Modeling
             {
                 this.store.EventManagerDirectory.Raise(notification);
             }
+            if (this.UndoLog.Count > 0) this.store.TransactionManager.OnTransactionCommitted(this);
         }
 
         public void Rollback()
@@ -351,30 +360,26 @@ namespace Microsoft.VisualStudio.Modeling
 
     public class RolePlayerChangedEventArgs : EventArgs
     {
-        internal RolePlayerChangedEventArgs(ElementLink link, DomainRoleInfo role, ModelElement oldRolePlayer, ModelElement newRolePlayer)
+        internal RolePlayerChangedEventArgs(ElementLink link, DomainRoleInfo role, ModelElement newRolePlayer)
         {
             this.ElementLink = link;
             this.DomainRole = role;
-            this.OldRolePlayer = oldRolePlayer;
             this.NewRolePlayer = newRolePlayer;
         }
 
         public ElementLink ElementLink { get; }
         public DomainRelationshipInfo DomainRelationship { get { return this.DomainRole.DomainRelationship; } }
         public DomainRoleInfo DomainRole { get; }
-        internal ModelElement OldRolePlayer { get; }
         public ModelElement NewRolePlayer { get; }
     }
 
     public class RolePlayerOrderChangedEventArgs : EventArgs
     {
-        internal RolePlayerOrderChangedEventArgs(ModelElement sourceElement, DomainRoleInfo sourceRole, ModelElement counterpart, int oldOrdinal, int newOrdinal)
+        internal RolePlayerOrderChangedEventArgs(ModelElement sourceElement, DomainRoleInfo sourceRole, ModelElement counterpart)
         {
             this.SourceElement = sourceElement;
             this.SourceDomainRole = sourceRole;
             this.CounterpartRolePlayer = counterpart;
-            this.OldOrdinal = oldOrdinal;
-            this.NewOrdinal = newOrdinal;
         }
 
         internal ModelElement SourceElement { get; }
@@ -382,8 +387,6 @@ namespace Microsoft.VisualStudio.Modeling
         public DomainRelationshipInfo DomainRelationship { get { return this.SourceDomainRole.DomainRelationship; } }
         public DomainRoleInfo CounterpartDomainRole { get { return this.SourceDomainRole.OppositeDomainRole; } }
         public ModelElement CounterpartRolePlayer { get; }
-        internal int OldOrdinal { get; }
-        internal int NewOrdinal { get; }
     }
 
     /// <summary>Handlers of one kind of store event.</summary>

@@ -86,27 +86,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             this.AbsoluteBounds = new RectangleD(bounds.X, bounds.Y, bounds.Width, y - bounds.Y);
         }
 
-        /// <summary>
-        /// The compartment's Add command: merges a new element of the class the compartment lists into the subject (in one
-        /// transaction; the subject's merge code links it and it gets a unique name). Returns the new element, or null when the
-        /// compartment is unknown or the subject refuses it.
-        /// </summary>
-        internal ModelElement AddCompartmentItem(string compartmentId)
-        {
-            ElementListCompartmentMapping mapping = this.GetCompartmentMappings().OfType<ElementListCompartmentMapping>().FirstOrDefault(m => m.CompartmentId == compartmentId);
-            ModelElement subject = this.ModelElement;
-            if (mapping == null || subject == null) return null;
-            ProtoElementBase item = new ProtoElementBase(mapping.DomainClassId, Guid.NewGuid(), new List<PropertyAssignment>());
-            ElementGroupPrototype prototype = new ElementGroupPrototype(new[] { item }, new[] { item }, new ProtoLink[0]);
-            if (!ElementOperations.CanMerge(subject, prototype)) return null;
-            using (Transaction transaction = this.Store.TransactionManager.BeginTransaction("Add " + compartmentId))
-            {
-                ModelElement added = ElementOperations.Merge(subject, prototype).FirstOrDefault();
-                transaction.Commit();
-                return added;
-            }
-        }
-
         public override void OnBoundsFixup(BoundsFixupState fixupState, int iteration, bool createdDuringViewFixup)
         {
             base.OnBoundsFixup(fixupState, iteration, createdDuringViewFixup);

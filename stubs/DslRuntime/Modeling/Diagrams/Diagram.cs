@@ -245,23 +245,10 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             }
         }
 
-        /// <summary>Whether a toolbox item can be used on this diagram: every filter string it requires is one the diagram declares.</summary>
-        internal bool SupportsToolboxItem(System.Drawing.Design.ToolboxItem item)
-        {
-            List<string> declared = (this.TargetToolboxItemFilterAttributes ?? new object[0]).OfType<ToolboxItemFilterAttribute>().Select(a => a.FilterString).ToList();
-            return item != null && (item.Filter ?? new object[0]).OfType<ToolboxItemFilterAttribute>().Where(f => f.FilterType == ToolboxItemFilterType.Require).All(f => declared.Contains(f.FilterString));
-        }
-
         /// <summary>What a view paints: every node shape, then every connector, with bounds, visible decorators and compartments.</summary>
         internal IList<ShapeDescription> DescribeShapes()
         {
             return ShapeDescription.Describe(this.Descendants);
-        }
-
-        /// <summary>The shape (node shapes first, then connectors) whose element's name is <paramref name="elementName"/>, or null.</summary>
-        internal ShapeElement FindShape(string elementName)
-        {
-            return this.Descendants.Where(s => !(s is Compartment)).OrderBy(s => s is BinaryLinkShape).FirstOrDefault(s => s.SubjectName == elementName);
         }
 
         #endregion

@@ -167,10 +167,8 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             }
         }
 
-        /// <summary>Asks for a repaint; the stand-in view paints on demand, so this only counts.</summary>
-        public void Invalidate() { this.InvalidateCount++; }
-
-        internal int InvalidateCount { get; private set; }
+        /// <summary>Asks for a repaint; the stand-in view paints on demand, so there is nothing to do.</summary>
+        public void Invalidate() { }
 
         /// <summary>Called for a shape left without its element after a load: the shape is removed (fix-up recreates what the model needs).</summary>
         public void OnOrphaned(SerializationResult serializationResult)

@@ -237,8 +237,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
     /// <summary>The flags of <see cref="ISelectionContainer"/> calls.</summary>
     internal static class SelectionFlags
     {
-        /// <summary>Every object the container can select.</summary>
-        internal const uint All = 1;
         /// <summary>The selected objects only.</summary>
         internal const uint Selected = 2;
     }

@@ -151,8 +151,8 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>The views of the document.</summary>
         internal IList<ModelingDocView> Views { get { return this.views; } }
 
-        /// <summary>True when the document changed since it was loaded or saved.</summary>
-        internal bool IsDirty { get; set; }
+        /// <summary>True when a transaction changed the store since the document was loaded or saved.</summary>
+        internal bool IsDirty { get; private set; }
 
         /// <summary>The file of the document whose store is <paramref name="store"/>, or null.</summary>
         internal static string FileNameOf(Store store)
@@ -184,6 +184,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             this.store = new Store(this.serviceProvider);
             lock (documents) documents[this.store] = this;
             this.store.LoadDomainModels(this.GetDomainModels().ToArray());
+            this.store.TransactionManager.TransactionCommitted += (sender, e) => this.IsDirty = true;
             this.encoding = ReadEncoding(this.fileName);
             using (Transaction transaction = this.store.TransactionManager.BeginTransaction("Load " + Path.GetFileName(this.fileName), true))
             {
@@ -191,9 +192,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
                 transaction.Commit();
             }
             this.isLoaded = true;
-            this.IsDirty = false;
             if (isReload) this.OnDocumentReloaded(EventArgs.Empty);
             else this.OnDocumentLoaded(EventArgs.Empty);
+            this.IsDirty = false;
         }
 
         /// <summary>Asks <see cref="CanSave"/>, writes the file and, when <paramref name="remember"/>, takes its name.</summary>

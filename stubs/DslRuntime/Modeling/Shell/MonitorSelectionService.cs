@@ -24,9 +24,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>The document view of the active document window, or null.</summary>
         public object CurrentDocumentView { get { return GetFrameProperty(VSConstants.VSSELELEMID.SEID_DocumentFrame, __VSFPROPID.VSFPROPID_DocView); } }
 
-        /// <summary>The pane of the active window (a document view or a tool window), or null.</summary>
-        internal object CurrentWindow { get { return GetFrameProperty(VSConstants.VSSELELEMID.SEID_WindowFrame, __VSFPROPID.VSFPROPID_DocView); } }
-
         /// <summary>The selection container of the active window, or null.</summary>
         internal ISelectionContainer CurrentSelectionContainer
         {
