@@ -93,7 +93,7 @@ namespace EvtaTro.VisualStudio
 			if (this.Buttons.TryGetValue(key, out item) || this.Menus.TryGetValue(key, out item)) return item;
 			string text;
 			KnownTexts.TryGetValue(key, out text);
-			return new CommandItem(key, text ?? key.ToString(), 0, new string[0]);
+			return new CommandItem(key, text ?? key.ToString(), new string[0]);
 		}
 
 		private void Add(Dictionary<CommandKey, CommandItem> items, XElement element)
@@ -102,7 +102,7 @@ namespace EvtaTro.VisualStudio
 			XElement strings = element.Element(Vsct + "Strings");
 			string text = strings == null ? null : (string)strings.Element(Vsct + "ButtonText") ?? (string)strings.Element(Vsct + "CommandName");
 			int priority = ParseNumber((string)element.Attribute("priority") ?? "0");
-			items[key] = new CommandItem(key, text ?? string.Empty, priority, element.Elements(Vsct + "CommandFlag").Select(f => f.Value.Trim()).ToArray());
+			items[key] = new CommandItem(key, text ?? string.Empty, element.Elements(Vsct + "CommandFlag").Select(f => f.Value.Trim()).ToArray());
 			XElement parent = element.Element(Vsct + "Parent");
 			if (parent != null) this.Placements.Add(new Placement(key, this.Key(parent), priority));
 		}
@@ -150,17 +150,15 @@ namespace EvtaTro.VisualStudio
 	/// <summary>A menu, group or button of a command table.</summary>
 	internal sealed class CommandItem
 	{
-		internal CommandItem(CommandKey key, string text, int priority, string[] flags)
+		internal CommandItem(CommandKey key, string text, string[] flags)
 		{
 			this.Key = key;
 			this.Text = text;
-			this.Priority = priority;
 			this.Flags = flags;
 		}
 
 		internal CommandKey Key { get; }
 		internal string Text { get; }
-		internal int Priority { get; }
 		internal string[] Flags { get; }
 		internal bool HasFlag(string flag) { return this.Flags.Contains(flag, StringComparer.OrdinalIgnoreCase); }
 	}

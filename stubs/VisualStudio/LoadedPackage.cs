@@ -76,7 +76,7 @@ namespace EvtaTro.VisualStudio
 			{
 				foreach (CustomAttributeData attribute in type.GetCustomAttributesData().Where(a => a.AttributeType.Name == "ProvideCodeGeneratorAttribute"))
 				{
-					package.CodeGenerators.Add(new CodeGeneratorRegistration((Type)attribute.ConstructorArguments[0].Value, (string)attribute.ConstructorArguments[1].Value));
+					package.CodeGenerators.Add(new CodeGeneratorRegistration((string)attribute.ConstructorArguments[1].Value));
 				}
 			}
 			if (package.MenuResourceId != 0 && resources != null)
@@ -133,13 +133,11 @@ namespace EvtaTro.VisualStudio
 	/// <summary>A custom tool (single file generator) a package registers.</summary>
 	internal sealed class CodeGeneratorRegistration
 	{
-		internal CodeGeneratorRegistration(Type type, string name)
+		internal CodeGeneratorRegistration(string name)
 		{
-			this.Type = type;
 			this.Name = name;
 		}
 
-		internal Type Type { get; }
 		internal string Name { get; }
 	}
 }

@@ -12,11 +12,9 @@ namespace Microsoft.VisualStudio.Modeling
         protected DomainModel(Store store, Guid domainModelId)
         {
             if (store == null) throw new ArgumentNullException("store");
-            this.Store = store;
             this.DomainModelId = domainModelId;
         }
 
-        internal Store Store { get; }
         internal Guid DomainModelId { get; }
 
         protected virtual Type[] GetGeneratedDomainModelTypes() { return new Type[0]; }

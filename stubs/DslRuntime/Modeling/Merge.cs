@@ -58,7 +58,6 @@ namespace Microsoft.VisualStudio.Modeling
     /// <summary>A set of elements (roots and what they embed) and the links among them.</summary>
     public class ElementGroup
     {
-        private readonly Partition partition;
         private readonly List<ModelElement> rootElements = new List<ModelElement>();
         private readonly List<ModelElement> elements = new List<ModelElement>();
         private readonly Dictionary<Guid, ModelElement> byPrototypeId = new Dictionary<Guid, ModelElement>();
@@ -66,7 +65,6 @@ namespace Microsoft.VisualStudio.Modeling
         public ElementGroup(Partition partition)
         {
             if (partition == null) throw new ArgumentNullException("partition");
-            this.partition = partition;
         }
 
         internal IList<ModelElement> RootElements { get { return this.rootElements; } }

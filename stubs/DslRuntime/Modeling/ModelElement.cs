@@ -308,7 +308,7 @@ namespace Microsoft.VisualStudio.Modeling
             if (!modelElement.IsInitializing)
             {
                 DomainPropertyInfo property = modelElement.GetDomainClass().FindDomainProperty(this.DomainPropertyId);
-                notification = new Notification(NotificationKind.PropertyChanged, modelElement, new ElementPropertyChangedEventArgs(modelElement, property, oldValue, newValue));
+                notification = new Notification(NotificationKind.PropertyChanged, modelElement, new ElementPropertyChangedEventArgs(modelElement, property));
             }
             manager.Record(() => this.SetValue(element, oldValue), notification);
         }
@@ -426,7 +426,7 @@ namespace Microsoft.VisualStudio.Modeling
             ModelElement counterpart = link.GetRolePlayer(this.TargetRole);
             this.sourceElement.Store.TransactionManager.Record(
                 () => { all.Remove(link); all.Insert(Math.Min(oldPosition, all.Count), link); },
-                new Notification(NotificationKind.RolePlayerOrderChanged, link, new RolePlayerOrderChangedEventArgs(this.sourceElement, this.sourceRole, counterpart)));
+                new Notification(NotificationKind.RolePlayerOrderChanged, link, new RolePlayerOrderChangedEventArgs(this.sourceRole, counterpart)));
         }
     }
 }

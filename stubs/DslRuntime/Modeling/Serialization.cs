@@ -69,10 +69,7 @@ namespace Microsoft.VisualStudio.Modeling
         public SerializationException(SerializationResult serializationResult)
             : base(string.Join(Environment.NewLine, (serializationResult ?? new SerializationResult()).Where(m => m.Kind == SerializationMessageKind.Error).Select(m => m.ToString())))
         {
-            this.SerializationResult = serializationResult;
         }
-
-        internal SerializationResult SerializationResult { get; }
     }
 
     /// <summary>The serializers, the file and the result of one load or save.</summary>
@@ -117,15 +114,11 @@ namespace Microsoft.VisualStudio.Modeling
         public MonikerKey(string monikerName, Guid domainRelationshipId, Guid domainClassId, Store store)
         {
             this.MonikerName = monikerName;
-            this.DomainRelationshipId = domainRelationshipId;
             this.DomainClassId = domainClassId;
-            this.Store = store;
         }
 
         internal string MonikerName { get; }
-        internal Guid DomainRelationshipId { get; }
         internal Guid DomainClassId { get; }
-        internal Store Store { get; }
     }
 
     /// <summary>A reference read from a file, resolved to an element when the serializing transaction commits.</summary>
@@ -135,11 +128,9 @@ namespace Microsoft.VisualStudio.Modeling
         {
             if (key == null) throw new ArgumentNullException("key");
             this.Key = key;
-            this.Store = store;
         }
 
         internal MonikerKey Key { get; }
-        internal Store Store { get; }
         public string Location { get; set; }
         public int Line { get; set; }
         public int Column { get; set; }

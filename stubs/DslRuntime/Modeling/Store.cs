@@ -41,7 +41,6 @@ namespace Microsoft.VisualStudio.Modeling
         public RuleManager RuleManager { get; }
         public TransactionManager TransactionManager { get; }
         internal DomainDataDirectory DomainDataDirectory { get; }
-        internal bool IsDisposed { get; private set; }
 
         /// <summary>True while a transaction is open.</summary>
         public bool TransactionActive { get { return this.TransactionManager.CurrentTransaction != null; } }
@@ -130,7 +129,6 @@ namespace Microsoft.VisualStudio.Modeling
 
         void IDisposable.Dispose()
         {
-            this.IsDisposed = true;
         }
     }
 

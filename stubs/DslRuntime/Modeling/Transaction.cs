@@ -195,8 +195,6 @@ namespace Microsoft.VisualStudio.Modeling
     public enum TimeToFire
     {
         TopLevelCommit,
-        LocalCommit,
-        Inline,
     }
 
     /// <summary>Names the domain class (or relationship) a rule watches; a rule class may carry several.</summary>
@@ -344,18 +342,14 @@ namespace Microsoft.VisualStudio.Modeling
 
     public class ElementPropertyChangedEventArgs : EventArgs
     {
-        internal ElementPropertyChangedEventArgs(ModelElement element, DomainPropertyInfo property, object oldValue, object newValue)
+        internal ElementPropertyChangedEventArgs(ModelElement element, DomainPropertyInfo property)
         {
             this.ModelElement = element;
             this.DomainProperty = property;
-            this.OldValue = oldValue;
-            this.NewValue = newValue;
         }
 
         public ModelElement ModelElement { get; }
         public DomainPropertyInfo DomainProperty { get; }
-        internal object OldValue { get; }
-        internal object NewValue { get; }
     }
 
     public class RolePlayerChangedEventArgs : EventArgs
@@ -375,14 +369,12 @@ namespace Microsoft.VisualStudio.Modeling
 
     public class RolePlayerOrderChangedEventArgs : EventArgs
     {
-        internal RolePlayerOrderChangedEventArgs(ModelElement sourceElement, DomainRoleInfo sourceRole, ModelElement counterpart)
+        internal RolePlayerOrderChangedEventArgs(DomainRoleInfo sourceRole, ModelElement counterpart)
         {
-            this.SourceElement = sourceElement;
             this.SourceDomainRole = sourceRole;
             this.CounterpartRolePlayer = counterpart;
         }
 
-        internal ModelElement SourceElement { get; }
         internal DomainRoleInfo SourceDomainRole { get; }
         public DomainRelationshipInfo DomainRelationship { get { return this.SourceDomainRole.DomainRelationship; } }
         public DomainRoleInfo CounterpartDomainRole { get { return this.SourceDomainRole.OppositeDomainRole; } }

@@ -11,24 +11,16 @@ namespace Microsoft.VisualStudio.Modeling.Design
     {
         public ModelingToolboxItem(string id, int position, string displayName, Bitmap bitmap, string tabNameId, string tabName, string contextSensitiveHelpKeyword, string description, ElementGroupPrototype prototype, ToolboxItemFilterAttribute[] filters)
         {
-            this.Id = id;
-            this.Position = position;
             this.DisplayName = displayName;
             this.Bitmap = bitmap;
-            this.TabNameId = tabNameId;
             this.TabName = tabName;
-            this.ContextSensitiveHelpKeyword = contextSensitiveHelpKeyword;
             this.Description = description;
             this.Prototype = prototype;
             this.Filter = filters ?? new ToolboxItemFilterAttribute[0];
             this.Lock();
         }
 
-        internal string Id { get; }
-        internal int Position { get; }
-        internal string TabNameId { get; }
         internal string TabName { get; }
-        internal string ContextSensitiveHelpKeyword { get; }
         internal ElementGroupPrototype Prototype { get; }
     }
 }

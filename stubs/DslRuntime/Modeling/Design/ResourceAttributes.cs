@@ -1,5 +1,5 @@
 // Stand-in for the DSL Tools runtime (Microsoft.VisualStudio.Modeling.Design), written from this project's callers:
-// display names and descriptions read from the domain model's resource set.
+// display names read from the domain model's resource set.
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -7,22 +7,11 @@ using System.Resources;
 
 namespace Microsoft.VisualStudio.Modeling.Design
 {
-    /// <summary>Names the resource that holds a domain object's description.</summary>
+    /// <summary>Names the resource that holds a domain object's description (the stand-in shows no descriptions).</summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = false)]
     public sealed class DescriptionResourceAttribute : Attribute
     {
-        private readonly string resourceName;
-        private readonly Type resourceType;
-        private readonly string resourceManagerName;
-
-        public DescriptionResourceAttribute(string resourceName, Type resourceType, string resourceManagerName)
-        {
-            this.resourceName = resourceName;
-            this.resourceType = resourceType;
-            this.resourceManagerName = resourceManagerName;
-        }
-
-        internal string GetString() { return DisplayNameResourceAttribute.Lookup(this.resourceType, this.resourceManagerName, this.resourceName); }
+        public DescriptionResourceAttribute(string resourceName, Type resourceType, string resourceManagerName) { }
     }
 
     /// <summary>Names the resource that holds a domain object's display name.</summary>

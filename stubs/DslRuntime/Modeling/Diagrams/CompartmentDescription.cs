@@ -6,6 +6,5 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     {
         internal string Name { get; set; }
         internal string Title { get; set; }
-        internal bool IsDefaultCollapsed { get; set; }
     }
 }

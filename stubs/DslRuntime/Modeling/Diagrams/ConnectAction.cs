@@ -8,9 +8,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     /// <summary>The gesture that draws a connector from a source shape to a target shape.</summary>
     public abstract class ConnectAction : MouseAction
     {
-        protected ConnectAction(Diagram diagram, bool allowMultipleConnections) : base(diagram) { this.AllowMultipleConnections = allowMultipleConnections; }
-
-        internal bool AllowMultipleConnections { get; }
+        protected ConnectAction(Diagram diagram, bool allowMultipleConnections) : base(diagram) { }
 
         /// <summary>The shape the gesture started on (null before the mouse is pressed).</summary>
         protected ShapeElement MouseDownHitShape { get; private set; }

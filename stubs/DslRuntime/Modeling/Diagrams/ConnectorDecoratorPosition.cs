@@ -7,7 +7,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         SourceTop,
         SourceBottom,
         CenterTop,
-        CenterBottom,
         TargetTop,
         TargetBottom,
     }

@@ -53,9 +53,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
         protected virtual void Dispose(bool disposing) { }
 
-        /// <summary>Releases what the diagram holds for its view (its connect actions).</summary>
-        internal void Dispose() { this.Dispose(true); }
-
         #region View fix-up
 
         /// <summary>Gives <paramref name="newChild"/> a shape in every shape that shows <paramref name="existingParent"/> (its diagrams, for a model root), unless it has one on that diagram already.</summary>
@@ -232,7 +229,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         {
             DiagramView view = this.ActiveDiagramView;
             if (view == null || from == null || to == null) return false;
-            this.OnViewMouseEnter(new DiagramPointEventArgs(view.DiagramClientView, from.Bounds.Center));
+            this.OnViewMouseEnter(new DiagramPointEventArgs(view.DiagramClientView));
             ConnectAction action = view.DiagramClientView.ActiveMouseAction as ConnectAction;
             if (action == null) return false;
             try

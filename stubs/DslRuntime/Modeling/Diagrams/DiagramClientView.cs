@@ -6,9 +6,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     {
         private MouseAction activeMouseAction;
 
-        internal DiagramClientView(DiagramView view) { this.DiagramView = view; }
-
-        internal DiagramView DiagramView { get; }
+        internal DiagramClientView() { }
 
         /// <summary>The gesture that handles the mouse; replacing it ends the previous one.</summary>
         public MouseAction ActiveMouseAction

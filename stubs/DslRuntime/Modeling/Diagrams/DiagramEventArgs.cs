@@ -7,9 +7,5 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     public class DiagramEventArgs : EventArgs
     {
         public DiagramEventArgs() { }
-
-        internal DiagramEventArgs(Diagram diagram) { this.Diagram = diagram; }
-
-        internal Diagram Diagram { get; }
     }
 }

@@ -4,9 +4,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     /// <summary>The result of a hit test in a diagram view.</summary>
     public class DiagramHitTestInfo
     {
-        public DiagramHitTestInfo(DiagramClientView view) { this.DiagramClientView = view; }
-
-        internal DiagramClientView DiagramClientView { get; }
+        public DiagramHitTestInfo(DiagramClientView view) { }
 
         /// <summary>The item under the point (the diagram itself when no shape is).</summary>
         public DiagramItem HitDiagramItem { get; internal set; }

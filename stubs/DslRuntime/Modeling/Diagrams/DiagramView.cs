@@ -14,7 +14,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             if (diagram == null) throw new ArgumentNullException("diagram");
             this.Diagram = diagram;
             this.Toolbox = toolbox;
-            this.DiagramClientView = new DiagramClientView(this);
+            this.DiagramClientView = new DiagramClientView();
             diagram.ActiveDiagramView = this;
         }
 

@@ -3,19 +3,13 @@ using System.Drawing;
 
 namespace Microsoft.VisualStudio.Modeling.Diagrams
 {
-    /// <summary>Describes a compartment that lists elements: name, title and colours.</summary>
+    /// <summary>Describes a compartment that lists elements: name and title.</summary>
     public class ElementListCompartmentDescription : CompartmentDescription
     {
         public ElementListCompartmentDescription(string name, string title, Color titleFillColor, bool allowCustomTitleFillColor, Color compartmentFillColor, bool allowCustomCompartmentFillColor, object titleFontSettings, object itemFontSettings, bool isDefaultCollapsed)
         {
             this.Name = name;
             this.Title = title;
-            this.TitleFillColor = titleFillColor;
-            this.CompartmentFillColor = compartmentFillColor;
-            this.IsDefaultCollapsed = isDefaultCollapsed;
         }
-
-        internal Color TitleFillColor { get; }
-        internal Color CompartmentFillColor { get; }
     }
 }

@@ -4,8 +4,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     /// <summary>A gesture in a diagram view (such as drawing a connector); it tells its listeners when it ends.</summary>
     public class MouseAction
     {
-        public MouseAction() { }
-
         internal MouseAction(Diagram diagram) { this.Diagram = diagram; }
 
         public event MouseActionDeactivatedEventHandler MouseActionDeactivated;
@@ -13,15 +11,14 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         /// <summary>The diagram the action works on.</summary>
         public Diagram Diagram { get; }
 
-        internal bool IsDisposed { get; private set; }
-
-        public void Dispose() { this.IsDisposed = true; }
+        /// <summary>Releases the action; the stand-in holds nothing to release.</summary>
+        public void Dispose() { }
 
         /// <summary>Ends the action: raises MouseActionDeactivated.</summary>
         internal void Deactivate()
         {
             MouseActionDeactivatedEventHandler handler = this.MouseActionDeactivated;
-            if (handler != null) handler(this, new DiagramEventArgs(this.Diagram));
+            if (handler != null) handler(this, new DiagramEventArgs());
         }
 
         public delegate void MouseActionDeactivatedEventHandler(object sender, DiagramEventArgs e);

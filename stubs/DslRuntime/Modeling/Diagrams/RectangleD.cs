@@ -23,7 +23,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         internal double Height { get; }
         internal double Right { get { return this.X + this.Width; } }
         internal double Bottom { get { return this.Y + this.Height; } }
-        internal PointD Location { get { return new PointD(this.X, this.Y); } }
         internal PointD Center { get { return new PointD(this.X + this.Width / 2, this.Y + this.Height / 2); } }
         internal SizeD Size { get { return new SizeD(this.Width, this.Height); } }
 

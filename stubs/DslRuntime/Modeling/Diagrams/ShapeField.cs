@@ -4,8 +4,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     /// <summary>A named part of a shape class's look (a text, an image, a button) that decorators place on the shape.</summary>
     public abstract class ShapeField
     {
-        protected ShapeField() { }
-
         internal ShapeField(string fieldName) { this.Name = fieldName; }
 
         internal string Name { get; }

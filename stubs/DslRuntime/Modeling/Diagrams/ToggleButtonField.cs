@@ -4,8 +4,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     /// <summary>A button on a shape that switches a state (such as expanded/collapsed).</summary>
     public class ToggleButtonField : ShapeField
     {
-        public ToggleButtonField() { }
-
         internal ToggleButtonField(string fieldName) : base(fieldName) { }
     }
 }

@@ -21,7 +21,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>Initializes the tree for a tool window.</summary>
         protected ModelExplorerTreeContainer(IServiceProvider serviceProvider)
         {
-            this.ServiceProvider = serviceProvider;
         }
 
         /// <summary>The id of the explorer's context menu in the package's command table.</summary>
@@ -36,7 +35,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>The domain class whose elements are the roots of the tree.</summary>
         protected virtual Guid RootElementDomainClassId { get { return Guid.Empty; } }
 
-        internal IServiceProvider ServiceProvider { get; }
         internal CommandID ContextMenu { get { return this.ContextMenuCommandId; } }
 
         /// <summary>The top nodes of the tree.</summary>

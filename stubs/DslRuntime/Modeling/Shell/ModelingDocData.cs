@@ -24,7 +24,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 
         private readonly IServiceProvider serviceProvider;
         private readonly List<ModelingDocView> views = new List<ModelingDocView>();
-        private readonly HashSet<string> filesNotWatched = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private ErrorListProvider errorList;
         private Store store;
         private ModelElement rootElement;
@@ -86,10 +85,10 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         protected void ResumeErrorListRefresh() { this.ErrorList.ResumeRefresh(); }
 
         /// <summary>Marks a file as written by the document itself, so that its change is not taken for an outside edit (the stand-in IDE watches no files).</summary>
-        protected void SuspendFileChangeNotification(string fileName) { this.filesNotWatched.Add(fileName); }
+        protected void SuspendFileChangeNotification(string fileName) { }
 
         /// <summary>Ends <see cref="SuspendFileChangeNotification"/> for the file.</summary>
-        protected void ResumeFileChangeNotification(string fileName) { this.filesNotWatched.Remove(fileName); }
+        protected void ResumeFileChangeNotification(string fileName) { }
 
         /// <summary>Whether the document may be saved; true unless a designer says otherwise.</summary>
         protected virtual bool CanSave(bool allowUserInterface) { return true; }

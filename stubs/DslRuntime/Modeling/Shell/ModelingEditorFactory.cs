@@ -14,7 +14,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
     public abstract class ModelingEditorFactory : IVsEditorFactory
     {
         private readonly IServiceProvider serviceProvider;
-        private Microsoft.VisualStudio.OLE.Interop.IServiceProvider site;
 
         /// <summary>Initializes the factory for a package.</summary>
         protected ModelingEditorFactory(IServiceProvider serviceProvider)
@@ -62,13 +61,11 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 
         int IVsEditorFactory.SetSite(Microsoft.VisualStudio.OLE.Interop.IServiceProvider psp)
         {
-            this.site = psp;
             return VSConstants.S_OK;
         }
 
         int IVsEditorFactory.Close()
         {
-            this.site = null;
             return VSConstants.S_OK;
         }
 

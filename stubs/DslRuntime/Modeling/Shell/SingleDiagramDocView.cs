@@ -27,12 +27,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             set
             {
                 this.diagram = value;
-                this.DiagramView = value == null ? null : new DiagramView(value, this.ServiceProvider == null ? null : this.ServiceProvider.GetService(typeof(System.Drawing.Design.IToolboxService)) as System.Drawing.Design.IToolboxService);
+                if (value != null) new DiagramView(value, this.ServiceProvider == null ? null : this.ServiceProvider.GetService(typeof(System.Drawing.Design.IToolboxService)) as System.Drawing.Design.IToolboxService);
             }
         }
-
-        /// <summary>The view of the diagram.</summary>
-        internal DiagramView DiagramView { get; private set; }
 
         /// <summary>The diagram the view shows.</summary>
         public Diagram CurrentDiagram { get { return this.Diagram; } }

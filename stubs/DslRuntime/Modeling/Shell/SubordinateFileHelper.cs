@@ -69,7 +69,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             IVsRunningDocumentTable table = RunningDocumentTable(serviceProvider);
             if (table == null || string.IsNullOrEmpty(childFileName)) return null;
             ModelingDocData parent = parentDocData as ModelingDocData;
-            SubordinateDocData child = new SubordinateDocData(childFileName);
+            SubordinateDocData child = new SubordinateDocData();
             IntPtr unknown = Marshal.GetIUnknownForObject(child);
             try
             {
@@ -108,8 +108,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>The document data that stands for a locked subordinate file in the running document table.</summary>
         private sealed class SubordinateDocData : DocData
         {
-            internal SubordinateDocData(string fileName) { this.FileName = fileName; }
-            internal string FileName { get; }
         }
     }
 }

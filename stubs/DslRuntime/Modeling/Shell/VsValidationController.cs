@@ -17,12 +17,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>Initializes the controller; <paramref name="toolWindowType"/> is the designer's model explorer.</summary>
         public VsValidationController(IServiceProvider serviceProvider, Type toolWindowType)
         {
-            this.ServiceProvider = serviceProvider;
-            this.ToolWindowType = toolWindowType;
         }
-
-        internal IServiceProvider ServiceProvider { get; }
-        internal Type ToolWindowType { get; }
 
         /// <summary>The errors of the last validation run.</summary>
         public ICollection<ValidationMessage> ErrorMessages

@@ -15,13 +15,11 @@ namespace Microsoft.VisualStudio.Modeling.Validation
         Save = 2,
         Menu = 4,
         Load = 8,
-        Custom = 16,
     }
 
     /// <summary>Whether the validation methods of a class run.</summary>
     public enum ValidationState
     {
-        Inherited,
         Enabled,
         Disabled,
     }
@@ -31,7 +29,6 @@ namespace Microsoft.VisualStudio.Modeling.Validation
     {
         Error,
         Warning,
-        Message,
     }
 
     /// <summary>Marks a method (taking a ValidationContext) that validates its element in the given categories.</summary>
@@ -82,13 +79,10 @@ namespace Microsoft.VisualStudio.Modeling.Validation
     {
         private readonly ValidationController controller;
 
-        internal ValidationContext(ValidationController controller, ValidationCategories categories)
+        internal ValidationContext(ValidationController controller)
         {
             this.controller = controller;
-            this.Categories = categories;
         }
-
-        internal ValidationCategories Categories { get; }
 
         public void LogError(string description, string code, params ModelElement[] elements)
         {
@@ -129,7 +123,7 @@ namespace Microsoft.VisualStudio.Modeling.Validation
             if (elements == null) throw new ArgumentNullException("elements");
             this.hasErrors = false;
             this.OnValidationStarting();
-            ValidationContext context = new ValidationContext(this, categories);
+            ValidationContext context = new ValidationContext(this);
             foreach (ModelElement element in elements.Distinct().ToList())
             {
                 if (element.IsDeleted) continue;
