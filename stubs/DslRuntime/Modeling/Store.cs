@@ -127,6 +127,7 @@ namespace Microsoft.VisualStudio.Modeling
             }
         }
 
+        /// <summary>Releases the store; the stand-in holds nothing outside its own objects.</summary>
         void IDisposable.Dispose()
         {
         }

@@ -43,6 +43,7 @@ namespace Microsoft.VisualStudio.Modeling
             this.open.Pop();
         }
 
+        /// <summary>Raises <see cref="TransactionCommitted"/> for a committed outermost transaction.</summary>
         internal void OnTransactionCommitted(Transaction transaction)
         {
             if (this.TransactionCommitted != null) this.TransactionCommitted(transaction, EventArgs.Empty);

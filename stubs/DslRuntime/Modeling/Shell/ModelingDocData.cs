@@ -84,7 +84,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         /// <summary>Refreshes the Error List again.</summary>
         protected void ResumeErrorListRefresh() { this.ErrorList.ResumeRefresh(); }
 
-        /// <summary>Marks a file as written by the document itself, so that its change is not taken for an outside edit (the stand-in IDE watches no files).</summary>
+        /// <summary>Keeps the document's own write of a file from being taken for an outside edit; the stand-in IDE watches no files, so there is nothing to suspend.</summary>
         protected void SuspendFileChangeNotification(string fileName) { }
 
         /// <summary>Ends <see cref="SuspendFileChangeNotification"/> for the file.</summary>
