@@ -69,7 +69,11 @@ namespace EvtaTro.ClassesLanguage
             
             // Returns the entry the user clicked; if nothing was clicked, the item preselected
             // from value comes back.
-            return listBox.SelectedItem;
+            object selectedItem = listBox.SelectedItem;
+            System.Drawing.Font listFont = listBox.Font;
+            listBox.Dispose();
+            listFont.Dispose();
+            return selectedItem;
         }
         
         /// <summary>
