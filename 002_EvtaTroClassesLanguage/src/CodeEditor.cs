@@ -20,7 +20,9 @@ namespace EvtaTro.ClassesLanguage
                 (System.Windows.Forms.Design.IWindowsFormsEditorService)provider.GetService
                     (typeof(System.Windows.Forms.Design.IWindowsFormsEditorService));
             edSvc.ShowDialog(form);
-            return form.Code;
+            string code = form.Code;
+            form.Dispose();
+            return code;
         }
         public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle
             (ITypeDescriptorContext context)
