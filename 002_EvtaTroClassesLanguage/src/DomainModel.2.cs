@@ -201,7 +201,12 @@ namespace EvtaTro.ClassesLanguage
 			if(stack.ContainsKey(type))
 			{
 				result = new System.Collections.Generic.List<Type>();
-				result.AddRange(stack.Keys);
+				bool inCycle = false;
+				foreach(Type key in stack.Keys)
+				{
+					if(key == type) inCycle = true;
+					if(inCycle) result.Add(key);
+				}
 				return result;
 			}
 
