@@ -225,7 +225,10 @@ namespace EvtaTro.ClassesLanguage
                 }
 
                 // We need to watch for RDT events and keep files names in sync.
-                eventsCookie = SubordinateFileHelper.AdviseRunningDocumentTableEvents(ServiceProvider, this);
+                if (eventsCookie == 0)
+                {
+                    eventsCookie = SubordinateFileHelper.AdviseRunningDocumentTableEvents(ServiceProvider, this);
+                }
             }
         }
         /// <summary>
@@ -398,8 +401,11 @@ namespace EvtaTro.ClassesLanguage
                 UInt32 diagramItemId = SubordinateFileHelper.GetChildProjectItemId(Hierarchy, ItemId, DiagramExtension);
                 if (diagramItemId != VSConstants.VSITEMID_NIL)
                 {
-                    diagramDocumentLockHolder.UnregisterSubordinateDocument();
-                    diagramDocumentLockHolder = null;
+                    if (diagramDocumentLockHolder != null)
+                    {
+                        diagramDocumentLockHolder.UnregisterSubordinateDocument();
+                        diagramDocumentLockHolder = null;
+                    }
                     SubordinateFileHelper.EnsureChildFileName(ServiceProvider, Hierarchy, diagramItemId, FileName + DiagramExtension);
                     // Restore subordinate file on next RDT event
                     restoreSubordinateFile = true;
