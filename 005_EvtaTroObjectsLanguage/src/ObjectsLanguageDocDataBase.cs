@@ -179,7 +179,10 @@ namespace EvtaTro.ObjectsLanguage
 						throw new System.InvalidOperationException(ObjectsLanguageDomainModel.SingletonResourceManager.GetString("CannotOpenDocument"));
 					}
 				}
-				eventsCookie = SubordinateFileHelper.AdviseRunningDocumentTableEvents(ServiceProvider, this);
+				if (eventsCookie == 0)
+				{
+					eventsCookie = SubordinateFileHelper.AdviseRunningDocumentTableEvents(ServiceProvider, this);
+				}
 			}
 		}
 		/// <summary>
@@ -288,8 +291,11 @@ namespace EvtaTro.ObjectsLanguage
 				if (id != VSConstants.VSITEMID_NIL)
 				{
 					// Release diagram's document lock. This prevents VS from checkin out .diagram on a Save.
-					diagramDocumentLockHolder.UnregisterSubordinateDocument();
-					diagramDocumentLockHolder = null;
+					if (diagramDocumentLockHolder != null)
+					{
+						diagramDocumentLockHolder.UnregisterSubordinateDocument();
+						diagramDocumentLockHolder = null;
+					}
 					// Rename .diagram file if needed
 					SubordinateFileHelper.EnsureChildFileName(ServiceProvider, Hierarchy, id, FileName + DiagramExtension);
 					// Restore the subordinate file after the doc data gets saved
