@@ -220,7 +220,10 @@ namespace EvtaTro.StateMachineLanguage
 						throw new InvalidOperationException(StateMachineLanguageDomainModel.SingletonResourceManager.GetString("CannotOpenDocument"));
 					}
 				}
-				eventsCookie = SubordinateFileHelper.AdviseRunningDocumentTableEvents(ServiceProvider, this);
+				if (eventsCookie == 0)
+				{
+					eventsCookie = SubordinateFileHelper.AdviseRunningDocumentTableEvents(ServiceProvider, this);
+				}
 			}
 			#endregion
 		}
@@ -403,8 +406,11 @@ namespace EvtaTro.StateMachineLanguage
 				{
 					// Disconnect from the running document handle in this document. This will allow the diagram
 					// document to properly track the rename (it will save, and then remove the original diagram).
-					this.diagramDocumentLockHolder.UnregisterSubordinateDocument();
-					this.diagramDocumentLockHolder = null;
+					if (this.diagramDocumentLockHolder != null)
+					{
+						this.diagramDocumentLockHolder.UnregisterSubordinateDocument();
+						this.diagramDocumentLockHolder = null;
+					}
 					SubordinateFileHelper.EnsureChildFileName(ServiceProvider, Hierarchy, diagramItemId, FileName + DiagramExtension);
 					restoreSubordinateFile = true;
 				}
