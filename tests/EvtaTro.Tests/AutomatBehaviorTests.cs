@@ -26,7 +26,7 @@ namespace EvtaTro.Tests
 		[Fact]
 		public void AddEditAutomatBehaviorCreatesOrOpensTheClassStateMachine()
 		{
-			// 001 keeps the first DTE it gets in a static field (one Visual Studio a process); each session has its own.
+			// DTEUtils keeps the first DTE it gets in a static field (one Visual Studio a process); each session has its own.
 			FieldInfo cachedDte = typeof(DTEUtils.StateMachineDTEUtils).GetField("dte", BindingFlags.NonPublic | BindingFlags.Static);
 			cachedDte.SetValue(null, null);
 			try

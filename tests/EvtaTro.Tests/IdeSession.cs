@@ -18,7 +18,7 @@ namespace EvtaTro.Tests
 	/// starts it. <see cref="Run"/> gives it one command line (README.md) and returns what it printed.
 	/// Several sessions can live in one process (one at a time: parallelization is off below): every session runs on one
 	/// shared STA thread, because the real Shell binds its UI thread once a process, when the first package is sited;
-	/// 001's cached DTE is cleared at each start; the modeling clipboard is shared, as the system clipboard would be.
+	/// DTEUtils' cached DTE is cleared at each start; the modeling clipboard is shared, as the system clipboard would be.
 	/// Dispose quits and deletes the folder.
 	/// </summary>
 	/// <example>
@@ -44,7 +44,7 @@ namespace EvtaTro.Tests
 			Directory.CreateDirectory(this.Folder);
 			foreach ((string name, string text) in files) File.WriteAllText(this.PathOf(name), text);
 			string packages = Path.GetDirectoryName(new Uri(typeof(IdeSession).Assembly.CodeBase).LocalPath);
-			// 001 keeps the first DTE it is served in a static field (one Visual Studio a process): each session serves its own.
+			// DTEUtils keeps the first DTE it is served in a static field (one Visual Studio a process): each session serves its own.
 			typeof(DTEUtils.StateMachineDTEUtils).GetField("dte", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			this.ide = OnIdeThread(() =>
 			{
