@@ -604,7 +604,7 @@ namespace EvtaTro.ClassesLanguage
 		/// </summary>
 		/// <param name="serializationContext">Serialization context.</param>
 		/// <param name="sourceElement">Source element of the DomainRelationship.</param>
-		/// <param name="domainClassId">Guid that maps to a DomainRelationship in the Store.</param>
+		/// <param name="domainClassId">The Id of the domain class to which the moniker should resolve.</param>
 		/// <param name="monikerString">string of the target.</param>
 		/// <param name="store">The store</param>
 		/// <returns>Moniker corresponding to the newly established reference.</returns>
