@@ -22,13 +22,13 @@ namespace EvtaTro.ClassesLanguage
 
         #region Status and Menu Query Handlers
 
-        private const int ShowHideGripCommandId = 0x0123;// (291)
+        private const int ShowHideGridCommandId = 0x0123;// (291)
         private const int AddEditAutomatBehaviorCommandId = (0x0123 + 1); // (292)
         private const int ExportDiagramToImageCommandId = (0x0123 + 2); // (293)
         protected override IList<MenuCommand> GetMenuCommands()
         {
             IList<MenuCommand> list = base.GetMenuCommands();
-            DynamicStatusMenuCommand showHideGridCmd = new DynamicStatusMenuCommand(new EventHandler(OnStatusShowHideGrid), new EventHandler(OnMenuShowHideGrid), new CommandID(new Guid(Constants.ClassesLanguageCommandSetId), ShowHideGripCommandId));
+            DynamicStatusMenuCommand showHideGridCmd = new DynamicStatusMenuCommand(new EventHandler(OnStatusShowHideGrid), new EventHandler(OnMenuShowHideGrid), new CommandID(new Guid(Constants.ClassesLanguageCommandSetId), ShowHideGridCommandId));
             list.Add(showHideGridCmd);
 
             DynamicStatusMenuCommand exportDiagramToImage = new DynamicStatusMenuCommand(new EventHandler(OnStatusExportDiagramToImage), new EventHandler(OnMenuExportDiagramToImage), new CommandID(new Guid(Constants.ClassesLanguageCommandSetId), ExportDiagramToImageCommandId));

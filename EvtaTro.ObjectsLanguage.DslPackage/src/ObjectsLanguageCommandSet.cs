@@ -12,7 +12,7 @@ namespace EvtaTro.ObjectsLanguage
     /// </summary>
     internal class ObjectsLanguageCommandSet : ObjectsLanguageCommandSetBase
     {
-        private const int ShowHideGripCommandId = 0x0123; // arbitrary (but unique) command id
+        private const int ShowHideGridCommandId = 0x0123; // arbitrary (but unique) command id
         private const int ExportDiagramToImageCommandId = 0x0125; // arbitrary (but unique) command id
 
         #region constructors
@@ -44,7 +44,7 @@ namespace EvtaTro.ObjectsLanguage
             DynamicStatusMenuCommand showHideGrid = new DynamicStatusMenuCommand(
                 new EventHandler(OnStatusShowHideGrid),
                 new EventHandler(OnMenuShowHideGrid),
-                new CommandID(new Guid("7fc57525-0404-4f8f-b984-62234e146b97"), ShowHideGripCommandId));
+                new CommandID(new Guid("7fc57525-0404-4f8f-b984-62234e146b97"), ShowHideGridCommandId));
             menuCommandList.Add(showHideGrid);
 
             // Context menu command for export diagram to image

@@ -43,7 +43,7 @@ namespace EvtaTro.StateMachineLanguage
 		/// the Id of command defined in provided .vsct file associated
 		/// with the ShowHide grid menu command
 		/// </summary>
-		private const int ShowHideGripCommandId = 0x0123;
+		private const int ShowHideGridCommandId = 0x0123;
 
 		/// <summary>
 		/// the Id of the command defined in provided .vsct file associated with the
@@ -73,7 +73,7 @@ namespace EvtaTro.StateMachineLanguage
 			DynamicStatusMenuCommand showHideMenuCommand = new DynamicStatusMenuCommand(
 				new EventHandler(OnStatusShowHideGrid),
 				new EventHandler(OnMenuShowHideGrid),
-				new CommandID(new Guid("b2e046c4-4c7b-4952-868d-7430981cac63"), ShowHideGripCommandId));
+				new CommandID(new Guid("b2e046c4-4c7b-4952-868d-7430981cac63"), ShowHideGridCommandId));
 			menuCommands.Add(showHideMenuCommand);
 
 			DynamicStatusMenuCommand exportToImageMenuCommand = new DynamicStatusMenuCommand(
