@@ -137,8 +137,8 @@ namespace EvtaTro.ClassesLanguage
 
                     CodeVariableDeclarationStatement resolvedModelPath = new CodeVariableDeclarationStatement(typeof(string), "modelPath", new CodePrimitiveExpression(requiresArguments[requiresFileParameter]));
                     convertPathMethod.Statements.Add(resolvedModelPath);
-                    CodeVariableDeclarationStatement resolvedDslPath = new CodeVariableDeclarationStatement(typeof(string), "templatePath", new CodePrimitiveExpression(this.Host.TemplateFile));
-                    convertPathMethod.Statements.Add(resolvedDslPath);
+                    CodeVariableDeclarationStatement resolvedTemplatePath = new CodeVariableDeclarationStatement(typeof(string), "templatePath", new CodePrimitiveExpression(this.Host.TemplateFile));
+                    convertPathMethod.Statements.Add(resolvedTemplatePath);
                     CodeMethodReturnStatement returnStatement = new CodeMethodReturnStatement(new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression("Microsoft.VisualStudio.TextTemplating.VSHost.ModelingTextTransformation"), "ConvertModelRelativePathToTemplateRelativePath"), new CodeVariableReferenceExpression("modelPath"), new CodeVariableReferenceExpression("templatePath"), new CodeVariableReferenceExpression("path")));
                     convertPathMethod.Statements.Add(returnStatement);
                 }
@@ -242,12 +242,12 @@ namespace EvtaTro.ClassesLanguage
                     transactionStatements.Add(new CodeVariableDeclarationStatement(new CodeTypeReference(typeof(Microsoft.VisualStudio.Modeling.SerializationResult)), "serializationResult", new CodeObjectCreateExpression(new CodeTypeReference(typeof(Microsoft.VisualStudio.Modeling.SerializationResult)))));
 
                     CodeExpression loadStatement;
-                    CodeExpression disableDiag = null;
+                    CodeExpression enableDiagramRules = null;
                     CodeStatement diagFileNameMember = null;
                     CodeStatement diagFileNameAssignment = null;
                     if (LoadDiagramData)
                     {
-                        disableDiag = new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression("ClassesLanguageDomainModel"), "EnableDiagramRules"), new CodePropertyReferenceExpression(new CodeThisReferenceExpression(), "Store"));
+                        enableDiagramRules = new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression("ClassesLanguageDomainModel"), "EnableDiagramRules"), new CodePropertyReferenceExpression(new CodeThisReferenceExpression(), "Store"));
                         diagFileNameMember = new CodeVariableDeclarationStatement(new CodeTypeReference("System.String"), "diagramFileName");
                         diagFileNameAssignment = new CodeAssignStatement(new CodeVariableReferenceExpression("diagramFileName"), new CodeBinaryOperatorExpression(new CodePrimitiveExpression(requiresArguments[requiresFileParameter]), CodeBinaryOperatorType.Add, new CodePrimitiveExpression(".diagram")));
                         loadStatement = new CodeMethodInvokeExpression(
@@ -313,9 +313,9 @@ namespace EvtaTro.ClassesLanguage
                     using (StringWriter writer = new StringWriter(codeBuffer, CultureInfo.InvariantCulture))
                     {
                         // Generate code
-                        if (disableDiag != null)
+                        if (enableDiagramRules != null)
                         {
-                            languageProvider.GenerateCodeFromStatement(new CodeExpressionStatement(disableDiag), writer, generatorOpts);
+                            languageProvider.GenerateCodeFromStatement(new CodeExpressionStatement(enableDiagramRules), writer, generatorOpts);
                         }
                         if (diagFileNameMember != null)
                         {
