@@ -252,14 +252,14 @@ namespace EvtaTro.StateMachineLanguage
 				// Could treat this as an error using ExpectingShortForm if reader.LocalName != "States"
 				DomainRelationshipXmlSerializer expectedSerializer = serializationContext.Directory.GetSerializer(StateMachineHasStates.DomainClassId) as DomainRelationshipXmlSerializer;
 				Debug.Assert(expectedSerializer != null, "Cannot find serializer for StateMachineHasStates!");
-				Type monikerType = typeof(StateMachineHasStates);
+				Type linkType = typeof(StateMachineHasStates);
 				// Relationship classes cannot be abstract, so it is a problem
 				// if you can't find the built-in serializer
 				StateMachineHasStates relInstance = expectedSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as StateMachineHasStates;
 				if(relInstance != null)
 				{
-					// ExpectingShortFormRelationship error also if relInstance.GetType() == monikerType
-					if(relInstance.GetType() == monikerType)
+					// ExpectingShortFormRelationship error also if relInstance.GetType() == linkType
+					if(relInstance.GetType() == linkType)
 					{
 
 						StateMachineLanguageSerializationBehaviorSerializationMessages.ExpectingShortFormRelationship(serializationContext, reader, typeof(StateMachineHasStates));
@@ -742,11 +742,11 @@ namespace EvtaTro.StateMachineLanguage
 			if(!serializationContext.Result.Failed && relElement.Count > 0)
 			{
 				writer.WriteStartElement("states");
-				Type monikerType = typeof(StateMachineHasStates);
+				Type linkType = typeof(StateMachineHasStates);
 				foreach (StateMachineHasStates relInstance in relElement)
 				{
 					if(serializationContext.Result.Failed) break;
-					if(relInstance.GetType() != monikerType)
+					if(relInstance.GetType() != linkType)
 					{
 						// This is an object in element that all semantic behavior is aware of
 						serializer = serializationContext.Directory.GetSerializer(relInstance.GetDomainClass().Id);

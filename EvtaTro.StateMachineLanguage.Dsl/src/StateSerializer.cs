@@ -224,7 +224,7 @@ namespace EvtaTro.StateMachineLanguage
 		// When a specific serializer is asked to handle an XML element, it will call the
 		// serializer factory to be passed the most derived serializer. Whereas this would
 		// normally be the desired behavior, it creates a problem when different derived classes
-		// have the same XML element name. In this case, the first DomainRelationExplorer that
+		// have the same XML element name. In this case, the first serializer that
 		// handles the XML element would be the _only_ serializer that can read in the
 		// element. Instead, we will provide an XmlTagName-to-DomainClassInfo
 		// hastable so that we can find the appropriate derive classes that match the XML
