@@ -142,8 +142,7 @@ namespace EvtaTro.StateMachineLanguage
 						// are now backwards compat). Put out a warning and try
 						// to read in the element as a full form
 						StateMachineLanguageSerializationBehaviorSerializationMessages.ExpectingFullFormRelationship(serializationContext, reader, typeof(Transition));
-						Partition relationshipPartition = element.Partition;
-						new Transition(relationshipPartition, new RoleAssignment(Transition.SourceDomainRoleId, element), new RoleAssignment(Transition.TargetDomainRoleId, childTargetInstance));
+						new Transition(element.Partition, new RoleAssignment(Transition.SourceDomainRoleId, element), new RoleAssignment(Transition.TargetDomainRoleId, childTargetInstance));
 						SerializationUtilities.Skip(reader);
 					}
 					else

@@ -515,7 +515,7 @@ namespace EvtaTro.StateMachineLanguage
 			[global::System.Diagnostics.DebuggerStepThrough]
 			get
 			{
-				return (string)global::EvtaTro.StateMachineLanguage.Transition.NotationPropertyHandler.Instance.GetValue(this);
+				return global::EvtaTro.StateMachineLanguage.Transition.NotationPropertyHandler.Instance.GetValue(this);
 			}
 			[global::System.Diagnostics.DebuggerStepThrough]
 			set

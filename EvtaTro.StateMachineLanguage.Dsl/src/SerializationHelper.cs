@@ -232,8 +232,7 @@ namespace EvtaTro.StateMachineLanguage
 		/// <returns>Instantiated model.</returns>
 		protected internal virtual StateMachine CreateModelHelper(Partition modelPartition)
 		{
-			StateMachine model = new StateMachine(modelPartition);
-            return model;
+			return new StateMachine(modelPartition);
 		}
 		#endregion //Model serialization
 
@@ -327,8 +326,8 @@ namespace EvtaTro.StateMachineLanguage
 
 										if (diagram != null)
 										{
-											DomainClassXmlSerializer serializer = Directory.GetSerializer(((ModelElement)diagram).GetDomainClass().Id);
-											Debug.Assert(serializer != null, "Cannot find serializer for " + ((ModelElement)diagram).GetDomainClass().Name + "!");
+											DomainClassXmlSerializer serializer = Directory.GetSerializer(diagram.GetDomainClass().Id);
+											Debug.Assert(serializer != null, "Cannot find serializer for " + diagram.GetDomainClass().Name + "!");
 											serializer.ReadRootElement(serializationContext, diagram, reader, schemaResolver);
 										}
 									}
@@ -394,8 +393,7 @@ namespace EvtaTro.StateMachineLanguage
 		/// </summary>
 		protected internal virtual StateMachineLanguageDiagram CreateDiagramHelper(Partition diagramPartition, ModelElement modelRoot)
 		{
-			StateMachineLanguageDiagram diagram = new StateMachineLanguageDiagram(diagramPartition);
-			return diagram;
+			return new StateMachineLanguageDiagram(diagramPartition);
 		}		
 		/// <summary>
 		/// Defaults to UTF-8 and leaves out optional properties that hold their default value.
@@ -426,8 +424,8 @@ namespace EvtaTro.StateMachineLanguage
 				{
 					using (MemoryStream diagramStream = new MemoryStream())
 					{
-						DomainClassXmlSerializer serializer = Directory.GetSerializer(((ModelElement)diagram).GetDomainClass().Id);
-						Debug.Assert(serializer != null, "Cannot find serializer for " + ((ModelElement)diagram).GetDomainClass().Name + "!");
+						DomainClassXmlSerializer serializer = Directory.GetSerializer(diagram.GetDomainClass().Id);
+						Debug.Assert(serializer != null, "Cannot find serializer for " + diagram.GetDomainClass().Name + "!");
 						if (serializer != null)
 						{
 							SerializationContext serializationContext = new SerializationContext(Directory, diagramFileName, serializationResult);

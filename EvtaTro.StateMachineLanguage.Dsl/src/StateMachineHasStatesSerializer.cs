@@ -285,7 +285,7 @@ namespace EvtaTro.StateMachineLanguage
 					implementationClass = childClass.ImplementationClass;
 					// Make sure class if concrete (i.e. can be instantiated).
 					if (!implementationClass.IsAbstract) {
-						derivedSerializer = serializationContext.Directory.GetSerializer((childClass as Microsoft.VisualStudio.Modeling.DomainObjectInfo).Id);
+						derivedSerializer = serializationContext.Directory.GetSerializer(childClass.Id);
 						if (derivedSerializer != null) {
 							derivedTag = derivedSerializer.XmlTagName;
 							if (!string.IsNullOrEmpty(derivedTag)) {
@@ -385,7 +385,7 @@ namespace EvtaTro.StateMachineLanguage
 			if (allDescendants != null) {
 				foreach (Microsoft.VisualStudio.Modeling.DomainClassInfo childClass in allDescendants) {
 					// Check all classes, abstract ones included.
-					derivedSerializer = serializationContext.Directory.GetSerializer((childClass as Microsoft.VisualStudio.Modeling.DomainObjectInfo).Id);
+					derivedSerializer = serializationContext.Directory.GetSerializer(childClass.Id);
 					if (derivedSerializer != null) {
 						derivedMonikerTag = derivedSerializer.MonikerTagName;
 						if (!string.IsNullOrEmpty(derivedMonikerTag)) {

@@ -259,8 +259,7 @@ namespace EvtaTro.StateMachineLanguage
             }
             if (element is Transition)
             {
-                TransitionConnector transitionConnector = new TransitionConnector(Partition);
-                return transitionConnector;
+                return new TransitionConnector(Partition);
             }
             return base.CreateChildShape(element);
 		}
@@ -451,24 +450,21 @@ namespace EvtaTro.StateMachineLanguage
 		/// </summary>
 		public static StateMachine GetParentForInitialState(BaseState root)
 		{
-			global::EvtaTro.StateMachineLanguage.StateMachine stateMachine = root.StateMachine;
-			return stateMachine;
+			return root.StateMachine;
 		}
 		/// <summary>
 		/// GetParentForState
 		/// </summary>
 		public static StateMachine GetParentForState(BaseState root)
 		{
-			global::EvtaTro.StateMachineLanguage.StateMachine stateMachine = root.StateMachine;
-			return stateMachine;
+			return root.StateMachine;
 		}
 		/// <summary>
 		/// GetParentForFinalState
 		/// </summary>
 		public static StateMachine GetParentForFinalState(BaseState root)
 		{
-			global::EvtaTro.StateMachineLanguage.StateMachine stateMachine = root.StateMachine;
-			return stateMachine;
+			return root.StateMachine;
 		}
 		/// <summary>
 		/// Get the parent element to put the elementLink's presentation onto the diagram.

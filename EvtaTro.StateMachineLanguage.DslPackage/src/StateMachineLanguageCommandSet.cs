@@ -141,7 +141,7 @@ namespace EvtaTro.StateMachineLanguage
 
 			// Create an EMF image file with the same name as the current document (and locate it in the same
 			// directory as the file).
-			diagram.CreateMetafile(new object[] { CurrentDocView.CurrentDiagram }, ((ModelingDocView)CurrentDocView).DocData.FileName + ".emf");
+			diagram.CreateMetafile(new object[] { CurrentDocView.CurrentDiagram }, CurrentDocView.DocData.FileName + ".emf");
 		}
 		#endregion
 		#endregion

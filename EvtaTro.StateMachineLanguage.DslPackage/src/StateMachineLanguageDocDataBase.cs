@@ -165,7 +165,7 @@ namespace EvtaTro.StateMachineLanguage
 					// We're about to load the diagram document, so be sure the subordinate document path
 					// is correct and up-to-date.
 					SubordinateFileHelper.EnsureChildFileName(ServiceProvider, Hierarchy, diagramItemId, diagramFileName);
-					this.diagramDocumentLockHolder = SubordinateFileHelper.LockSubordinateDocument(ServiceProvider, (DocData)this, diagramFileName, diagramItemId);
+					this.diagramDocumentLockHolder = SubordinateFileHelper.LockSubordinateDocument(ServiceProvider, this, diagramFileName, diagramItemId);
 					if (diagramDocumentLockHolder == null)
 					{
 						throw new InvalidOperationException(StateMachineLanguageDomainModel.SingletonResourceManager.GetString("CannotOpenDocument"));
@@ -214,7 +214,7 @@ namespace EvtaTro.StateMachineLanguage
 				if (this.diagramDocumentLockHolder == null)
 				{
 					uint diagramItemId = SubordinateFileHelper.GetChildProjectItemId(this.Hierarchy, this.ItemId, DiagramExtension);
-					this.diagramDocumentLockHolder = SubordinateFileHelper.LockSubordinateDocument(ServiceProvider, (DocData)this, diagramFileName, diagramItemId);
+					this.diagramDocumentLockHolder = SubordinateFileHelper.LockSubordinateDocument(ServiceProvider, this, diagramFileName, diagramItemId);
 					if (this.diagramDocumentLockHolder == null)
 					{
 						throw new InvalidOperationException(StateMachineLanguageDomainModel.SingletonResourceManager.GetString("CannotOpenDocument"));
@@ -425,7 +425,7 @@ namespace EvtaTro.StateMachineLanguage
 				// system. We should verify that there is a diagram file on disk. If not, add it back in.
 				SubordinateFileHelper.EnsureChildProjectItem(Hierarchy, ItemId, FileName + DiagramExtension);
 				uint diagramItemId = SubordinateFileHelper.GetChildProjectItemId(Hierarchy, ItemId, DiagramExtension);
-				diagramDocumentLockHolder = SubordinateFileHelper.LockSubordinateDocument(ServiceProvider, (DocData)this, diagramItemId);
+				diagramDocumentLockHolder = SubordinateFileHelper.LockSubordinateDocument(ServiceProvider, this, diagramItemId);
 				restoreSubordinateFile = false;
 			}
 		}

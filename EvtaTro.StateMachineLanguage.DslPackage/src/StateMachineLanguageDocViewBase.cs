@@ -101,7 +101,7 @@ namespace EvtaTro.StateMachineLanguage
 
                 if (selected != null)
                 {
-                    string modelElementHelpKeyword = ((StateMachineLanguageHelpKeywordHelperBase)StateMachineLanguageHelpKeywordHelper.Instance).GetHelpKeyword(selected);
+                    string modelElementHelpKeyword = StateMachineLanguageHelpKeywordHelper.Instance.GetHelpKeyword(selected);
 
                     PresentationElement presentationElement = PrimarySelection as PresentationElement;
 
@@ -111,7 +111,7 @@ namespace EvtaTro.StateMachineLanguage
 
                         if (selected != null)
                         {
-                            string presentationElementHelpKeyword = ((StateMachineLanguageHelpKeywordHelperBase)StateMachineLanguageHelpKeywordHelper.Instance).GetHelpKeyword(selected);
+                            string presentationElementHelpKeyword = StateMachineLanguageHelpKeywordHelper.Instance.GetHelpKeyword(selected);
 
                             if (string.IsNullOrEmpty(modelElementHelpKeyword))
                             {
