@@ -50,10 +50,10 @@ namespace DTEUtils
                 string newFileName = GenerateAutomatFileName(className);
                 // Create file
                 EnvDTE.Project active = GetDTE(store).ActiveDocument.ProjectItem.ContainingProject;
-                ProjectItem newf = active.ProjectItems.AddFromTemplate(templateFile, newFileName);
-                newf.Name = newFileName;
-                solutionItems[newFileName] = newf;
-                editedItem = newf;
+                ProjectItem newItem = active.ProjectItems.AddFromTemplate(templateFile, newFileName);
+                newItem.Name = newFileName;
+                solutionItems[newFileName] = newItem;
+                editedItem = newItem;
                 System.IO.File.Delete(templateFile);
             }
             // Editing automat file

@@ -42,7 +42,7 @@ namespace EvtaTro.ClassesLanguage
         {
             string[] stringCollection = GetStringCollection();            
             
-            // Define a LisBox
+            // Define a ListBox
             ListBox listBox = new ListBox();
             
             // Set the style
@@ -81,7 +81,7 @@ namespace EvtaTro.ClassesLanguage
         /// </summary>
         private void listBox_Click(object sender, EventArgs args)
         {
-            // Close the LisBox
+            // Close the ListBox
             wfes.CloseDropDown();
         }
 

@@ -59,13 +59,13 @@ namespace EvtaTro.ClassesLanguage
 		{
 			get
 			{
-				global::System.Collections.Generic.IList<global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField> localVar = shapeFields;
-				if (localVar == null)
+				global::System.Collections.Generic.IList<global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField> fields = shapeFields;
+				if (fields == null)
 				{
-					localVar = base.CreateShapeFields();
-					shapeFields = localVar;
+					fields = base.CreateShapeFields();
+					shapeFields = fields;
 				}
-				return localVar;
+				return fields;
 			}
 		}
 

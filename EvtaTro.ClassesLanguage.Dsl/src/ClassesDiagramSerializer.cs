@@ -504,7 +504,7 @@ namespace EvtaTro.ClassesLanguage
 		}
 		private static void CheckVersion(SerializationContext serializationContext, XmlReader reader)
 		{
-			Version extDslVersion = new Version("1.0.0.0");
+			Version expectedDslVersion = new Version("1.0.0.0");
 			string dslVersionAttribute = reader.GetAttribute("dslVersion");
 			Version fileDslVersion;
 			if (dslVersionAttribute != null)
@@ -512,10 +512,10 @@ namespace EvtaTro.ClassesLanguage
 				try
 				{
 					fileDslVersion = new Version(dslVersionAttribute);
-					if (fileDslVersion != extDslVersion)
+					if (fileDslVersion != expectedDslVersion)
 					{
 						ClassesLanguageSerializationBehaviorSerializationMessages.VersionMismatch(
-							serializationContext, reader, extDslVersion, fileDslVersion);
+							serializationContext, reader, expectedDslVersion, fileDslVersion);
 					}
 				}
 				catch (ArgumentException)

@@ -121,8 +121,8 @@ namespace EvtaTro.ClassesLanguage
 				throw new ArgumentNullException("elementGroupPrototype");
 			if (rootElement != null)
 			{
-				DomainClassInfo i_DomClass = this.Partition.DomainDataDirectory.GetDomainClass(rootElement.DomainClassId);
-				if (i_DomClass.IsDerivedFrom(Parameter.DomainClassId)) {
+				DomainClassInfo rootElementClassInfo = this.Partition.DomainDataDirectory.GetDomainClass(rootElement.DomainClassId);
+				if (rootElementClassInfo.IsDerivedFrom(Parameter.DomainClassId)) {
 					return true;
 				}
 			}
@@ -133,9 +133,9 @@ namespace EvtaTro.ClassesLanguage
 		{
 			if (sourceElement == null)
 				throw new ArgumentNullException("sourceElement");
-			Parameter e_Parameter = sourceElement as Parameter;
-			if (e_Parameter != null) {
-				Parameters.Add(e_Parameter);
+			Parameter sourceParameter = sourceElement as Parameter;
+			if (sourceParameter != null) {
+				Parameters.Add(sourceParameter);
 				return;
 			}
 			base.MergeRelate(sourceElement, elementGroup);
@@ -145,9 +145,9 @@ namespace EvtaTro.ClassesLanguage
 		{
 			if (sourceElement == null)
 				throw new ArgumentNullException("sourceElement");
-			Parameter e_Parameter = sourceElement as Parameter;
-			if (e_Parameter != null) {
-				foreach (DelegateHasParameters link in DelegateHasParameters.GetLinks(this, e_Parameter))
+			Parameter sourceParameter = sourceElement as Parameter;
+			if (sourceParameter != null) {
+				foreach (DelegateHasParameters link in DelegateHasParameters.GetLinks(this, sourceParameter))
 					link.Delete((Guid[])new Guid[] { DelegateHasParameters.DelegateDomainRoleId, DelegateHasParameters.ParameterDomainRoleId });
 				return;
 			}

@@ -148,12 +148,12 @@ namespace EvtaTro.ClassesLanguage
 			{
 				if(!(type is Class)) continue;
 
-				System.Collections.Generic.List<Type> classesIBaseClasses = new System.Collections.Generic.List<Type>();
+				System.Collections.Generic.List<Type> baseClasses = new System.Collections.Generic.List<Type>();
 
 				foreach(Type baseType in type.BaseTypes)
-					if(baseType is Class) classesIBaseClasses.Add(baseType);
+					if(baseType is Class) baseClasses.Add(baseType);
 
-				if(classesIBaseClasses.Count > 1)
+				if(baseClasses.Count > 1)
 					context.LogError("Class can not inherit from multiple classes", "MultipleClassInheritance", type);
 			}
 		}

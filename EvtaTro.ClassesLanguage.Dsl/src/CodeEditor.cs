@@ -11,8 +11,8 @@ namespace EvtaTro.ClassesLanguage
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
             Method method = (Method)context.Instance;
-            Class cServerClassName = method.Class;
-            string unitName = ((cServerClassName != null) ? (cServerClassName.Name + ".") : "")
+            Class ownerClass = method.Class;
+            string unitName = ((ownerClass != null) ? (ownerClass.Name + ".") : "")
                 + method.Name;
             CodingForm form = new CodingForm(value as string);
             form.Text += (unitName.Length > 0) ? " : " + unitName : "";

@@ -468,12 +468,12 @@ namespace EvtaTro.ClassesLanguage
 
 			DelegateHasParameters link = element as DelegateHasParameters;
 			Debug.Assert(link != null, "Expecting an instance of DelegateHasParameters!");
-			ModelElement targetRole = link.Delegate;
-			if (targetRole != null)
+			ModelElement sourceRolePlayer = link.Delegate;
+			if (sourceRolePlayer != null)
 			{
-				DomainClassXmlSerializer xmlSerializer = directory.GetSerializer(targetRole.GetDomainClass().Id);
-				Debug.Assert(xmlSerializer != null, "Cannot find serializer for " + targetRole.GetDomainClass().Name + "!");
-				return xmlSerializer.CalculateQualifiedName(directory, targetRole);
+				DomainClassXmlSerializer xmlSerializer = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+				Debug.Assert(xmlSerializer != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+				return xmlSerializer.CalculateQualifiedName(directory, sourceRolePlayer);
 			}
 			return String.Empty;
 		}
@@ -495,12 +495,12 @@ namespace EvtaTro.ClassesLanguage
 
 			DelegateHasParameters link = element as DelegateHasParameters;
 			Debug.Assert(link != null, "Expecting an instance of DelegateHasParameters!");
-			ModelElement targetRole = link.Delegate;
-			if (targetRole != null)
+			ModelElement sourceRolePlayer = link.Delegate;
+			if (sourceRolePlayer != null)
 			{
-				DomainClassXmlSerializer xmlSerializer = directory.GetSerializer(targetRole.GetDomainClass().Id);
-				Debug.Assert(xmlSerializer != null, "Cannot find serializer for " + targetRole.GetDomainClass().Name + "!");
-				return xmlSerializer.GetMonikerQualifier(directory, targetRole);
+				DomainClassXmlSerializer xmlSerializer = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+				Debug.Assert(xmlSerializer != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+				return xmlSerializer.GetMonikerQualifier(directory, sourceRolePlayer);
 			}
 			return String.Empty;
 		}

@@ -547,10 +547,10 @@ namespace EvtaTro.ClassesLanguage
                     }
                     else
                     {
-                        global::Microsoft.VisualStudio.Modeling.ModelElement parent = link.Parameter;
-                        global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer xmlSerializer = serializationContext.Directory.GetSerializer(parent.GetDomainClass().Id);
-                        System.Diagnostics.Debug.Assert(xmlSerializer != null, @"Cannot find serializer for " + parent.GetDomainClass().Name + @"!");
-                        xmlSerializer.Write(serializationContext, parent, writer);
+                        global::Microsoft.VisualStudio.Modeling.ModelElement parameter = link.Parameter;
+                        global::Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer xmlSerializer = serializationContext.Directory.GetSerializer(parameter.GetDomainClass().Id);
+                        System.Diagnostics.Debug.Assert(xmlSerializer != null, @"Cannot find serializer for " + parameter.GetDomainClass().Name + @"!");
+                        xmlSerializer.Write(serializationContext, parameter, writer);
                     }
                 }
         

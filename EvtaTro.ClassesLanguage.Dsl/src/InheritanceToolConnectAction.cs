@@ -19,16 +19,16 @@ namespace EvtaTro.ClassesLanguage
             (Cursor currentCursor,
             DiagramClientView diagramClientView, PointD mousePosition)
         {
-            ConnectionType connectionAction = null;
+            ConnectionType connectionType = null;
             bool validConnection = (null != base.MouseDownHitShape) || (currentCursor == Cursors.No);
             if (!validConnection)
             {
                 DiagramHitTestInfo hitInfo = new DiagramHitTestInfo(diagramClientView);
                 Diagram.DoHitTest(mousePosition, hitInfo);
                 ShapeElement hitShape = hitInfo.HitDiagramItem.Shape;
-                connectionAction = GetConnectionTypes(hitShape, null)[0];
+                connectionType = GetConnectionTypes(hitShape, null)[0];
                 string conextionWarning = string.Empty;
-                validConnection = connectionAction.CanCreateConnection(hitShape, null, ref conextionWarning);
+                validConnection = connectionType.CanCreateConnection(hitShape, null, ref conextionWarning);
                 if (!validConnection)
                 {
                     return Cursors.No;

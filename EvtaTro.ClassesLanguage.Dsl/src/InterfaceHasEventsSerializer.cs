@@ -270,13 +270,13 @@ namespace EvtaTro.ClassesLanguage
 		/// if the derivedType argument is true.</remarks>
 		private ModelElement InternalTryCreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition, bool derivedTypesOnly)
 		{
-			ModelElement newElementInNone = null;
+			ModelElement newElement = null;
 			if ((!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element))
 			{
 				string tagName = reader.LocalName; // Note: Only XmlReader::LocalName is shared between read/write
 				if (!derivedTypesOnly && string.Compare(tagName, XmlTagName, System.StringComparison.CurrentCulture) == 0)
 				{
-					newElementInNone = CreateInstance(serializationContext, reader, partition);
+					newElement = CreateInstance(serializationContext, reader, partition);
 				}
 				else
 				{
@@ -287,11 +287,11 @@ namespace EvtaTro.ClassesLanguage
 					{
 						InterfaceHasEventsSerializer derivedSerializer = serializationContext.Directory.GetSerializer(derivedClass.Id) as InterfaceHasEventsSerializer;
 						Debug.Assert(derivedSerializer != null, "Cannot find serializer for " + derivedClass.Name + "!");
-						newElementInNone = derivedSerializer.CreateInstance(serializationContext, reader, partition);
+						newElement = derivedSerializer.CreateInstance(serializationContext, reader, partition);
 					}
 				}
 			}
-			return newElementInNone;
+			return newElement;
 		}
 		
 		/// <summary>
@@ -516,12 +516,12 @@ namespace EvtaTro.ClassesLanguage
             if (element == null) throw new ArgumentNullException("element");
             InterfaceHasEvents rel = element as InterfaceHasEvents;
             Debug.Assert(rel != null, "Expecting an instance of InterfaceHasEvents!");
-            ModelElement targetRolePlayer = rel.Interface;
-            if (targetRolePlayer != null)
+            ModelElement sourceRolePlayer = rel.Interface;
+            if (sourceRolePlayer != null)
             {
-                DomainClassXmlSerializer serializer2 = directory.GetSerializer(targetRolePlayer.GetDomainClass().Id);
-                Debug.Assert(serializer2 != null, "Cannot find serializer for " + targetRolePlayer.GetDomainClass().Name + "!");
-                return serializer2.CalculateQualifiedName(directory, targetRolePlayer);
+                DomainClassXmlSerializer serializer2 = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+                Debug.Assert(serializer2 != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+                return serializer2.CalculateQualifiedName(directory, sourceRolePlayer);
             }
             else
             {
@@ -544,12 +544,12 @@ namespace EvtaTro.ClassesLanguage
             if (element == null) throw new ArgumentNullException("element");
             InterfaceHasEvents rel = element as InterfaceHasEvents;
             Debug.Assert(rel != null, "Expecting an instance of InterfaceHasEvents!");
-            ModelElement targetRolePlayer = rel.Interface;
-            if (targetRolePlayer != null)
+            ModelElement sourceRolePlayer = rel.Interface;
+            if (sourceRolePlayer != null)
             {
-                DomainClassXmlSerializer serializer2 = directory.GetSerializer(targetRolePlayer.GetDomainClass().Id);
-                Debug.Assert(serializer2 != null, "Cannot find serializer for " + targetRolePlayer.GetDomainClass().Name + "!");
-                return serializer2.GetMonikerQualifier(directory, targetRolePlayer);
+                DomainClassXmlSerializer serializer2 = directory.GetSerializer(sourceRolePlayer.GetDomainClass().Id);
+                Debug.Assert(serializer2 != null, "Cannot find serializer for " + sourceRolePlayer.GetDomainClass().Name + "!");
+                return serializer2.GetMonikerQualifier(directory, sourceRolePlayer);
             }
             else
             {

@@ -563,15 +563,15 @@ namespace EvtaTro.ClassesLanguage
 					}
 					else
 					{
-						ModelElement stargetRolePlayer = inheritedObject.TargetType;
+						ModelElement targetRolePlayer = inheritedObject.TargetType;
 
 						// Write out target as a moniker
 						// Get serialization behavior for Element.
-						DomainClassXmlSerializer targetTypeSerializer = serializationContext.Directory.GetSerializer(stargetRolePlayer.GetDomainClass().Id);
-						Debug.Assert(targetTypeSerializer != null, "Cannot find serializer for " + stargetRolePlayer.GetDomainClass().Name + "!");
+						DomainClassXmlSerializer targetTypeSerializer = serializationContext.Directory.GetSerializer(targetRolePlayer.GetDomainClass().Id);
+						Debug.Assert(targetTypeSerializer != null, "Cannot find serializer for " + targetRolePlayer.GetDomainClass().Name + "!");
 
 						// Serialize component as moniker instance
-						targetTypeSerializer.WriteMoniker(serializationContext, stargetRolePlayer, writer, element, inheritedSerializer);
+						targetTypeSerializer.WriteMoniker(serializationContext, targetRolePlayer, writer, element, inheritedSerializer);
 					}
 				}
 				writer.WriteEndElement();

@@ -392,13 +392,13 @@ namespace EvtaTro.ClassesLanguage
 				{
 					baseDescriptions.CopyTo(compartmentDescriptions, 0);
 				}
-				string description1 = ClassesLanguageDomainModel.SingletonResourceManager.GetString("DelegateCompartmentShapeParametersCompartmentTitle");
+				string title = ClassesLanguageDomainModel.SingletonResourceManager.GetString("DelegateCompartmentShapeParametersCompartmentTitle");
 				// The name ParametersCompartment must equal the name in the mapping built by
 				// GetCompartmentMappings. The title text comes from resources, and the two colours
 				// are fixed.
 				compartmentDescriptions[baseDescriptionsLength] = new ElementListCompartmentDescription(
 					"ParametersCompartment",
-					description1,
+					title,
 					System.Drawing.Color.FromArgb(255, (byte)247, (byte)240, (byte)240), false, System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.White), 
 					false, null, null, false);
 			}
