@@ -22,8 +22,6 @@ namespace EvtaTro.ClassesLanguage
         
 		protected override string[] GetStringCollection()
 		{
-			string[] showColl;
-
 			string[] values = new string[5];
 			// Entry 0 is an empty string and is listed first; the array order is the order shown
 			// in the drop-down.
@@ -33,9 +31,7 @@ namespace EvtaTro.ClassesLanguage
 			values[3] = "protected";
 			values[4] = "private";
 
-			showColl = values;
-
-			return showColl;		
+			return values;		
 		}
     }
 }

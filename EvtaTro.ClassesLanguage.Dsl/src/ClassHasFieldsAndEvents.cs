@@ -58,7 +58,7 @@ namespace EvtaTro.ClassesLanguage
 		/// <param name="store">Store where the relationship is to be created.</param>
 		/// <param name="roleAssignments">List of relationship role assignments for the new link.</param>
 		public ClassHasFields(global::Microsoft.VisualStudio.Modeling.Store store, params global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments)
-			: this(store != null ? store.DefaultPartition : null, roleAssignments, (PropertyAssignment[])null)
+			: this(store != null ? store.DefaultPartition : null, roleAssignments, null)
 		{
 		}
 	
@@ -79,7 +79,7 @@ namespace EvtaTro.ClassesLanguage
 		/// <param name="partition">Partition where the relationship is to be created.</param>
 		/// <param name="roleAssignments">List of relationship role assignments for the new link.</param>
 		public ClassHasFields(global::Microsoft.VisualStudio.Modeling.Partition partition, params global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments)
-			: this(partition, roleAssignments, (PropertyAssignment[])null)
+			: this(partition, roleAssignments, null)
 		{
 		}
 	
@@ -339,7 +339,7 @@ namespace EvtaTro.ClassesLanguage
 		/// <param name="store">Store where the relationship is to be created.</param>
 		/// <param name="roleAssignments">List of relationship role assignments for the new link.</param>
 		public ClassHasEvents(global::Microsoft.VisualStudio.Modeling.Store store, params global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments)
-			: this(store != null ? store.DefaultPartition : null, roleAssignments, (PropertyAssignment[])null)
+			: this(store != null ? store.DefaultPartition : null, roleAssignments, null)
 		{
 		}
 	
@@ -360,7 +360,7 @@ namespace EvtaTro.ClassesLanguage
 		/// <param name="partition">Partition where the relationship is to be created.</param>
 		/// <param name="roleAssignments">List of relationship role assignments for the new link.</param>
 		public ClassHasEvents(global::Microsoft.VisualStudio.Modeling.Partition partition, params global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments)
-			: this(partition, roleAssignments, (PropertyAssignment[])null)
+			: this(partition, roleAssignments, null)
 		{
 		}
 	

@@ -305,14 +305,12 @@ namespace EvtaTro.ClassesLanguage
 		/// <returns>A ModelElement or null if one could not be created.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition p = partition;
-			ClassHasMethods newClassHasMethods = new ClassHasMethods(
-				p,
+			return new ClassHasMethods(
+				partition,
 				new RoleAssignment[]{
 RoleAssignment.CreatePlaceholderRoleAssignment(ClassHasMethods.ClassDomainRoleId), 
 RoleAssignment.CreatePlaceholderRoleAssignment(ClassHasMethods.MethodDomainRoleId)}
 			);
-			return newClassHasMethods;
 		}
 
 		/// <summary>

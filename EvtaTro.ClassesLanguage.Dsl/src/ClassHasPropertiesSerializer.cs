@@ -240,9 +240,8 @@ namespace EvtaTro.ClassesLanguage
 		/// <returns>New ElementLink</returns> 
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition targetPartition = partition;
 	
-            return new ClassHasProperties(targetPartition, new RoleAssignment[]
+            return new ClassHasProperties(partition, new RoleAssignment[]
 			{
 				RoleAssignment.CreatePlaceholderRoleAssignment(ClassHasProperties.ClassDomainRoleId),RoleAssignment.CreatePlaceholderRoleAssignment(ClassHasProperties.PropertyDomainRoleId)			
 			});

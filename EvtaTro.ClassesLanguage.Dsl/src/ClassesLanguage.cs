@@ -20,7 +20,7 @@ namespace EvtaTro.ClassesLanguage
 		/// Delegate domain class constructor.
 		/// </summary>
 		public Delegate(global::Microsoft.VisualStudio.Modeling.Store store, params global::Microsoft.VisualStudio.Modeling.PropertyAssignment[] propertyAssignments)
-			: this((global::Microsoft.VisualStudio.Modeling.Partition)((store == null) ? null : store.DefaultPartition), propertyAssignments)
+			: this((store == null) ? null : store.DefaultPartition, propertyAssignments)
 		{
 		}
 		/// <summary>
@@ -148,7 +148,7 @@ namespace EvtaTro.ClassesLanguage
 			Parameter sourceParameter = sourceElement as Parameter;
 			if (sourceParameter != null) {
 				foreach (DelegateHasParameters link in DelegateHasParameters.GetLinks(this, sourceParameter))
-					link.Delete((Guid[])new Guid[] { DelegateHasParameters.DelegateDomainRoleId, DelegateHasParameters.ParameterDomainRoleId });
+					link.Delete(new Guid[] { DelegateHasParameters.DelegateDomainRoleId, DelegateHasParameters.ParameterDomainRoleId });
 				return;
 			}
 			base.MergeDisconnect(sourceElement);
@@ -168,7 +168,7 @@ namespace EvtaTro.ClassesLanguage
 		/// Parameter domain class constructor.
 		/// </summary>
 		public Parameter(global::Microsoft.VisualStudio.Modeling.Store store, params global::Microsoft.VisualStudio.Modeling.PropertyAssignment[] propertyAssignments)
-			: this((global::Microsoft.VisualStudio.Modeling.Partition)((store == null) ? null : store.DefaultPartition), propertyAssignments)
+			: this((store == null) ? null : store.DefaultPartition, propertyAssignments)
 		{
 		}
 		/// <summary>
@@ -344,14 +344,14 @@ namespace EvtaTro.ClassesLanguage
 		/// ClassesModelHasTypes domain relationship constructor.
 		/// </summary>
 		public ClassesModelHasTypes(global::Microsoft.VisualStudio.Modeling.Store store, params global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments)
-			: this((global::Microsoft.VisualStudio.Modeling.Partition)((store == null) ? null : store.DefaultPartition), roleAssignments)
+			: this((store == null) ? null : store.DefaultPartition, roleAssignments)
 		{
 		}
 		/// <summary>
 		/// ClassesModelHasTypes domain relationship constructor.
 		/// </summary>
 		public ClassesModelHasTypes(global::Microsoft.VisualStudio.Modeling.Store store, global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments, global::Microsoft.VisualStudio.Modeling.PropertyAssignment[] propertyAssignments)
-			: this((global::Microsoft.VisualStudio.Modeling.Partition)((store == null) ? null : store.DefaultPartition), roleAssignments, propertyAssignments)
+			: this((store == null) ? null : store.DefaultPartition, roleAssignments, propertyAssignments)
 		{
 		}
 		/// <summary>

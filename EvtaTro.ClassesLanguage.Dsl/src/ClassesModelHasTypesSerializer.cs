@@ -269,9 +269,8 @@ namespace EvtaTro.ClassesLanguage
 			/// <returns></returns>
 			protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 			{
-				Partition elementPartition = partition;
 					
-				return new ClassesModelHasTypes(elementPartition, 
+				return new ClassesModelHasTypes(partition, 
 					RoleAssignment.CreatePlaceholderRoleAssignment(ClassesModelHasTypes.ClassesModelDomainRoleId),
 					RoleAssignment.CreatePlaceholderRoleAssignment(ClassesModelHasTypes.TypeDomainRoleId));
 			}

@@ -92,7 +92,7 @@ namespace EvtaTro.ClassesLanguage
 		/// </summary>
 		[DisplayNameResource(@"EvtaTro.ClassesLanguage.DelegateHasParameters/Delegate.DisplayName", typeof(global::EvtaTro.ClassesLanguage.ClassesLanguageDomainModel), @"EvtaTro.ClassesLanguage.GeneratedCode.DomainModelResx")]
 		[DescriptionResource(@"EvtaTro.ClassesLanguage.DelegateHasParameters/Delegate.Description", typeof(global::EvtaTro.ClassesLanguage.ClassesLanguageDomainModel), @"EvtaTro.ClassesLanguage.GeneratedCode.DomainModelResx")]
-		[DomainRole((DomainRoleOrder)0, PropertyName="Parameters", PropertyDisplayNameKey=@"EvtaTro.ClassesLanguage.DelegateHasParameters/Delegate.PropertyDisplayName", Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName="Parameters", PropertyDisplayNameKey=@"EvtaTro.ClassesLanguage.DelegateHasParameters/Delegate.PropertyDisplayName", Multiplicity=Multiplicity.ZeroMany)]
 		[DomainObjectId("a0669697-6531-4ae2-b150-a354c3959e8c")]
 		public virtual global::EvtaTro.ClassesLanguage.Delegate Delegate
 		{
@@ -104,7 +104,7 @@ namespace EvtaTro.ClassesLanguage
 				// The store returns the player as a ModelElement; the explicit cast throws
 				// InvalidCastException if that end holds anything other than a Delegate, and there
 				// is no null check before the cast.
-				return ((Delegate)((object)(DomainRoleInfo.GetRolePlayer(this, DelegateDomainRoleId))));
+				return (Delegate)DomainRoleInfo.GetRolePlayer(this, DelegateDomainRoleId);
 			}
 			[DebuggerStepThrough]
 			set
@@ -147,7 +147,7 @@ namespace EvtaTro.ClassesLanguage
 		/// </summary>
 		[DisplayNameResource(@"EvtaTro.ClassesLanguage.DelegateHasParameters/Parameter.DisplayName", typeof(global::EvtaTro.ClassesLanguage.ClassesLanguageDomainModel), @"EvtaTro.ClassesLanguage.GeneratedCode.DomainModelResx")]
 		[DescriptionResource(@"EvtaTro.ClassesLanguage.DelegateHasParameters/Parameter.Description", typeof(global::EvtaTro.ClassesLanguage.ClassesLanguageDomainModel), @"EvtaTro.ClassesLanguage.GeneratedCode.DomainModelResx")]
-		[DomainRole((DomainRoleOrder)1, PropertyName="Delegate", PropertyDisplayNameKey=@"EvtaTro.ClassesLanguage.DelegateHasParameters/Parameter.PropertyDisplayName", PropagatesDelete=true, PropagatesCopy=true, Multiplicity=Multiplicity.One)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName="Delegate", PropertyDisplayNameKey=@"EvtaTro.ClassesLanguage.DelegateHasParameters/Parameter.PropertyDisplayName", PropagatesDelete=true, PropagatesCopy=true, Multiplicity=Multiplicity.One)]
 		[DomainObjectId("d6b9e5b5-1d22-49da-b517-caae64eea368")]
 		public virtual global::EvtaTro.ClassesLanguage.Parameter Parameter
 		{
@@ -157,7 +157,7 @@ namespace EvtaTro.ClassesLanguage
 			{
 				// Mirrors the Delegate getter: this link's Parameter end is fetched by its role id
 				// and cast, and the cast throws if that player is not a Parameter.
-				return ((Parameter)((object)(DomainRoleInfo.GetRolePlayer(this, ParameterDomainRoleId))));
+				return (Parameter)DomainRoleInfo.GetRolePlayer(this, ParameterDomainRoleId);
 			}
 			// Marks the setter the same way, so stepping through assignments to the Parameter end
 			// skips it.

@@ -303,11 +303,10 @@ namespace EvtaTro.ClassesLanguage
 		/// <returns>InterfaceHasEvents instance or null.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition p = partition;
 			RoleAssignment[] r = new RoleAssignment[]{ 
 				RoleAssignment.CreatePlaceholderRoleAssignment(InterfaceHasEvents.InterfaceDomainRoleId), 
 				RoleAssignment.CreatePlaceholderRoleAssignment(InterfaceHasEvents.EventDomainRoleId)};
-			return new InterfaceHasEvents(p, r);
+			return new InterfaceHasEvents(partition, r);
 		}
 
 		/// <summary>

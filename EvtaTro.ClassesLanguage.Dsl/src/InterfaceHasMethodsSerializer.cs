@@ -271,7 +271,6 @@ namespace EvtaTro.ClassesLanguage
 		/// <returns>A new instance of the InterfaceHasMethods class.</returns>
 		protected override Microsoft.VisualStudio.Modeling.ModelElement CreateInstance(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, System.Xml.XmlReader reader, Microsoft.VisualStudio.Modeling.Partition partition)
 		{
-			Microsoft.VisualStudio.Modeling.Partition position = partition;
 			Microsoft.VisualStudio.Modeling.RoleAssignment[] initialRoleAssignments;
 			{
 				initialRoleAssignments = new Microsoft.VisualStudio.Modeling.RoleAssignment[2];
@@ -279,7 +278,7 @@ namespace EvtaTro.ClassesLanguage
 					initialRoleAssignments[1] = Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(EvtaTro.ClassesLanguage.InterfaceHasMethods.MethodDomainRoleId);
 				
 			}
-			return new EvtaTro.ClassesLanguage.InterfaceHasMethods(position, initialRoleAssignments);
+			return new EvtaTro.ClassesLanguage.InterfaceHasMethods(partition, initialRoleAssignments);
 		}
 		/// <summary>
 		/// Constructs the derivedClasses dictionary, which maps

@@ -131,7 +131,7 @@ namespace EvtaTro.ClassesLanguage
 
 			// Looks up the serializer registered for the root domain class id; the cast assumes
 			// the directory maps that id to a DomainClassXmlSerializer.
-			modelRootSerializer = (Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer)Directory.GetSerializer(ClassesModel.DomainClassId);
+			modelRootSerializer = Directory.GetSerializer(ClassesModel.DomainClassId);
 
 			global::System.Diagnostics.Debug.Assert(modelRootSerializer != null, "Cannot find serializer for ClassesModel!");
 			// Debug.Assert acts only in debug builds; in release, a missing serializer skips the
@@ -181,7 +181,7 @@ namespace EvtaTro.ClassesLanguage
 									// subclass of ClassesModel.
 									if ((rootElement != null) && !serializationResult.Failed)
 									{
-										Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = (Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer)Directory.GetSerializer(rootElement.GetDomainClass().Id);
+										Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = Directory.GetSerializer(rootElement.GetDomainClass().Id);
 										global::System.Diagnostics.Debug.Assert(serializer != null, "Cannot find serializer for " + rootElement.GetDomainClass().Name + "!");
 										// The schemaResolver, which may be null, is passed through
 										// unchanged to the root read.
@@ -352,7 +352,7 @@ namespace EvtaTro.ClassesLanguage
 			global::System.IO.MemoryStream modelStream = new global::System.IO.MemoryStream();
 			// The serializer is chosen by the model's runtime class, so a subclass of ClassesModel
 			// gets its own serializer.
-			Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer modelRootSerializer = (Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer)Directory.GetSerializer(modelRoot.GetDomainClass().Id);
+			Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer modelRootSerializer = Directory.GetSerializer(modelRoot.GetDomainClass().Id);
 			global::System.Diagnostics.Debug.Assert(modelRootSerializer != null, "Cannot find serializer for " + modelRoot.GetDomainClass().Name + "!");
 
 			// Without a serializer, the method returns the stream empty rather than null, and
@@ -505,7 +505,7 @@ namespace EvtaTro.ClassesLanguage
 
 			Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer diagramSerializer;
 			// Looked up by the ClassesDiagram class id, as the model root is above.
-			diagramSerializer = (Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer)Directory.GetSerializer(ClassesDiagram.DomainClassId);
+			diagramSerializer = Directory.GetSerializer(ClassesDiagram.DomainClassId);
 			global::System.Diagnostics.Debug.Assert(diagramSerializer != null, "Cannot find serializer for ClassesDiagram");
 			if (diagramSerializer != null)
 			{
@@ -547,7 +547,7 @@ namespace EvtaTro.ClassesLanguage
 										// the model root path, there is no Failed check first.
 										if (diagram != null)
 										{
-											Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = (Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer)Directory.GetSerializer(diagram.GetDomainClass().Id);
+											Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = Directory.GetSerializer(diagram.GetDomainClass().Id);
 											global::System.Diagnostics.Debug.Assert(serializer != null, "Cannot find serializer for " + diagram.GetDomainClass().Name + "!");
 											serializer.ReadRootElement(serializationContext, diagram, reader, schemaResolver);
 										}
@@ -733,7 +733,7 @@ namespace EvtaTro.ClassesLanguage
 				try
 				{
 					// The serializer is chosen by the diagram's runtime class.
-					Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = (Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer)Directory.GetSerializer(diagram.GetDomainClass().Id);
+					Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = Directory.GetSerializer(diagram.GetDomainClass().Id);
 					global::System.Diagnostics.Debug.Assert(serializer != null, "Cannot find serializer for " + diagram.GetDomainClass().Name + "!");
 
 					// write the diagram in memory

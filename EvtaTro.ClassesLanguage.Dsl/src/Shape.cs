@@ -399,7 +399,7 @@ namespace EvtaTro.ClassesLanguage
 				compartmentDescriptions[baseDescriptionsLength] = new ElementListCompartmentDescription(
 					"ParametersCompartment",
 					title,
-					System.Drawing.Color.FromArgb(255, (byte)247, (byte)240, (byte)240), false, System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.White), 
+					System.Drawing.Color.FromArgb(255, 247, 240, 240), false, System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.White), 
 					false, null, null, false);
 			}
 			return compartmentDescriptions;
