@@ -40,7 +40,7 @@ namespace EvtaTro.ClassesLanguage
 		{
 			if (IsDisposed || directory == null || domainClassInfo == null)
 				return false;
-			DomainClassXmlSerializer serializer = directory.GetSerializer(((DomainObjectInfo)domainClassInfo).Id);
+			DomainClassXmlSerializer serializer = directory.GetSerializer(domainClassInfo.Id);
 			if (serializer != null)
 			{
 				return !string.IsNullOrEmpty(serializer.MonikerTagName);
@@ -56,7 +56,7 @@ namespace EvtaTro.ClassesLanguage
 			if (IsDisposed || directory == null || mel == null)
 				return string.Empty;
 			string result = string.Empty;
-			DomainClassXmlSerializer serializer = directory.GetSerializer(((DomainObjectInfo)mel.GetDomainClass()).Id);
+			DomainClassXmlSerializer serializer = directory.GetSerializer(mel.GetDomainClass().Id);
 			if (serializer != null)
 			{
 				result = serializer.CalculateQualifiedName(directory, mel);

@@ -133,8 +133,8 @@ namespace EvtaTro.ClassesLanguage
 					DomainClassInfo derivedClassInfo = null;
 					if (derivedClasses.TryGetValue(tag, out derivedClassInfo) && (derivedClassInfo != null))
 					{
-						EventSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(((DomainObjectInfo)derivedClassInfo).Id) as EventSerializer;
-						Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + ((DomainObjectInfo)derivedClassInfo).Name + "!");
+						EventSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as EventSerializer;
+						Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + derivedClassInfo.Name + "!");
 						element = derivedClassSerializer.CreateInstance(serializationContext, reader, partition);
 					}
 				}
@@ -241,8 +241,8 @@ namespace EvtaTro.ClassesLanguage
                     DomainClassInfo derivedClassInfo = null;
                     if (derivedClassMonikers.TryGetValue(tag, out derivedClassInfo) && (derivedClassInfo != null))
                     {
-                        EventSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(((DomainObjectInfo)derivedClassInfo).Id) as EventSerializer;
-                        Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + ((DomainObjectInfo)derivedClassInfo).Name + "!");
+                        EventSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as EventSerializer;
+                        Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + derivedClassInfo.Name + "!");
 	   					moniker = derivedClassSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
                     }
                 }

@@ -167,8 +167,8 @@ namespace EvtaTro.ClassesLanguage
 					DomainClassInfo derivedClassInfo = null;
 					if (derivedClasses.TryGetValue(tag, out derivedClassInfo) && (derivedClassInfo != null))
 					{
-						PropertySerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(((DomainObjectInfo)derivedClassInfo).Id) as PropertySerializer;
-						Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + ((DomainObjectInfo)derivedClassInfo).Name + "!");
+						PropertySerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as PropertySerializer;
+						Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + derivedClassInfo.Name + "!");
 						element = derivedClassSerializer.CreateInstance(serializationContext, reader, partition);
 					}
 				}
@@ -275,8 +275,8 @@ namespace EvtaTro.ClassesLanguage
                     DomainClassInfo derivedClassInfo = null;
                     if (derivedClassMonikers.TryGetValue(tag, out derivedClassInfo) && (derivedClassInfo != null))
                     {
-                        PropertySerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(((DomainObjectInfo)derivedClassInfo).Id) as PropertySerializer;
-                        Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + ((DomainObjectInfo)derivedClassInfo).Name + "!");
+                        PropertySerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as PropertySerializer;
+                        Debug.Assert((derivedClassSerializer != null), "Cannot find serializer for " + derivedClassInfo.Name + "!");
 	   					moniker = derivedClassSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
                     }
                 }
