@@ -152,9 +152,9 @@ namespace EvtaTro.ObjectsLanguage
 		[DebuggerStepThrough]
 		public static ObjectsModelHasObjects GetLinkToObjectsModel(EvtaTro.ObjectsLanguage.Object objectInstance)
 		{
-			IList<ObjectsModelHasObjects> linksToObjects = DomainRoleInfo.GetElementLinks<ObjectsModelHasObjects>(objectInstance, ObjectDomainRoleId);
-			global::System.Diagnostics.Debug.Assert((linksToObjects.Count <= 1), "Multiplicity of Object not obeyed.");
-			return linksToObjects.Count == 0 ? null : linksToObjects[0];
+			IList<ObjectsModelHasObjects> linksToObjectsModel = DomainRoleInfo.GetElementLinks<ObjectsModelHasObjects>(objectInstance, ObjectDomainRoleId);
+			global::System.Diagnostics.Debug.Assert((linksToObjectsModel.Count <= 1), "Multiplicity of Object not obeyed.");
+			return linksToObjectsModel.Count == 0 ? null : linksToObjectsModel[0];
 		}
 
 		/// <summary>

@@ -758,8 +758,7 @@ namespace EvtaTro.ObjectsLanguage
 			}
 			if (element is global::EvtaTro.ObjectsLanguage.Composition)
 			{
-				CompositionConnector compositionConnector = new CompositionConnector(this.Partition);
-				return compositionConnector;
+				return new CompositionConnector(this.Partition);
 			}
 			return base.CreateChildShape(element);
 		}

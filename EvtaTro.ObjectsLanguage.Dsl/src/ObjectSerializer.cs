@@ -401,10 +401,10 @@ namespace EvtaTro.ObjectsLanguage
 
             // Create a string dictionary with culture-sensitive comparison.
             derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
-            DomainClassInfo myComponentBaseDomainClass = domainDataDirectory.GetDomainClass(EvtaTro.ObjectsLanguage.Object.DomainClassId);
-            Debug.Assert(myComponentBaseDomainClass != null, "Cannot find DomainClassInfo for ModelRoot!");
+            DomainClassInfo objectDomainClass = domainDataDirectory.GetDomainClass(EvtaTro.ObjectsLanguage.Object.DomainClassId);
+            Debug.Assert(objectDomainClass != null, "Cannot find DomainClassInfo for ModelRoot!");
             // Get all derived domain classes.
-            ReadOnlyCollection<DomainClassInfo> derivedDomainClasses = myComponentBaseDomainClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derivedDomainClasses = objectDomainClass.AllDescendants;
             if (derivedDomainClasses != null)
             {
                 foreach (DomainClassInfo DerivedClass in derivedDomainClasses)
@@ -492,10 +492,10 @@ namespace EvtaTro.ObjectsLanguage
 
             // Create a string dictionary with culture-sensitive comparison.
             derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
-            DomainClassInfo myComponentBaseDomainClass = domainDataDirectory.GetDomainClass(EvtaTro.ObjectsLanguage.Object.DomainClassId);
-            Debug.Assert(myComponentBaseDomainClass != null, "Cannot find DomainClassInfo for ModelRoot!");
+            DomainClassInfo objectDomainClass = domainDataDirectory.GetDomainClass(EvtaTro.ObjectsLanguage.Object.DomainClassId);
+            Debug.Assert(objectDomainClass != null, "Cannot find DomainClassInfo for ModelRoot!");
             // Get all derived domain classes.
-            ReadOnlyCollection<DomainClassInfo> derivedDomainClasses = myComponentBaseDomainClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derivedDomainClasses = objectDomainClass.AllDescendants;
             if (derivedDomainClasses != null)
             {
                 foreach (DomainClassInfo DerivedClass in derivedDomainClasses)

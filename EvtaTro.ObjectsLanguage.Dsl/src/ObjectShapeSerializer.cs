@@ -223,10 +223,10 @@ namespace EvtaTro.ObjectsLanguage
 			this.derivedClasses = new System.Collections.Generic.Dictionary<string, global::Microsoft.VisualStudio.Modeling.DomainClassInfo>(global::System.StringComparer.CurrentCulture);
 			
 			// ObjectShape is derived from NodeShape.
-			global::Microsoft.VisualStudio.Modeling.DomainClassInfo nodeShape = domainDataDirectory.GetDomainClass((global::System.Guid)ObjectShape.DomainClassId);
-			System.Diagnostics.Debug.Assert(nodeShape != null, "Cannot find DomainClassInfo for ModelRoot!");
+			global::Microsoft.VisualStudio.Modeling.DomainClassInfo objectShapeClass = domainDataDirectory.GetDomainClass(ObjectShape.DomainClassId);
+			System.Diagnostics.Debug.Assert(objectShapeClass != null, "Cannot find DomainClassInfo for ModelRoot!");
 
-			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> allDerivedClasses = nodeShape.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> allDerivedClasses = objectShapeClass.AllDescendants;
 			if (allDerivedClasses == null)
 				return;
 			
@@ -341,7 +341,7 @@ namespace EvtaTro.ObjectsLanguage
 
 				// 2. Create the moniker with the information gathered if moniker information found. Otherwise, the moniker will 
 				// be unresolved.
-				global::Microsoft.VisualStudio.Modeling.Moniker moniker = new global::Microsoft.VisualStudio.Modeling.Moniker(new global::Microsoft.VisualStudio.Modeling.MonikerKey(monikerValue, relDomainClassId, (global::System.Guid)ObjectShape.DomainClassId, partition.Store), partition.Store);
+				global::Microsoft.VisualStudio.Modeling.Moniker moniker = new global::Microsoft.VisualStudio.Modeling.Moniker(new global::Microsoft.VisualStudio.Modeling.MonikerKey(monikerValue, relDomainClassId, ObjectShape.DomainClassId, partition.Store), partition.Store);
 
 				// Record Moniker serialization context.
 				moniker.Location = serializationContext.Location;
@@ -372,10 +372,10 @@ namespace EvtaTro.ObjectsLanguage
 			this.derivedClassMonikers = new System.Collections.Generic.Dictionary<string, global::Microsoft.VisualStudio.Modeling.DomainClassInfo>(global::System.StringComparer.CurrentCulture);
 			
 			// ObjectShape is derived from NodeShape.
-			global::Microsoft.VisualStudio.Modeling.DomainClassInfo nodeShape = domainDataDirectory.GetDomainClass((global::System.Guid)ObjectShape.DomainClassId);
-			System.Diagnostics.Debug.Assert(nodeShape != null, "Cannot find DomainClassInfo for ModelRoot!");
+			global::Microsoft.VisualStudio.Modeling.DomainClassInfo objectShapeClass = domainDataDirectory.GetDomainClass(ObjectShape.DomainClassId);
+			System.Diagnostics.Debug.Assert(objectShapeClass != null, "Cannot find DomainClassInfo for ModelRoot!");
 
-			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> allDerivedClasses = nodeShape.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> allDerivedClasses = objectShapeClass.AllDescendants;
 			if (allDerivedClasses == null)
 				return;
 			
@@ -416,12 +416,12 @@ namespace EvtaTro.ObjectsLanguage
 			global::System.Diagnostics.Debug.Assert(relSerializer != null);
 			if (relSerializer == null) throw new global::System.ArgumentNullException("relSerializer");
 				
-			string qualifier = CalculateQualifiedName(serializationContext.Directory, element);
+			string qualifiedName = CalculateQualifiedName(serializationContext.Directory, element);
 
-			System.Diagnostics.Debug.Assert(!string.IsNullOrEmpty(qualifier));
+			System.Diagnostics.Debug.Assert(!string.IsNullOrEmpty(qualifiedName));
 			
 			writer.WriteStartElement(this.MonikerTagName);
-			writer.WriteAttributeString(this.MonikerAttributeName, qualifier);
+			writer.WriteAttributeString(this.MonikerAttributeName, qualifiedName);
 			writer.WriteEndElement();
 		}
 

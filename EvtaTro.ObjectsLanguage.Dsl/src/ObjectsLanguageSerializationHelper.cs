@@ -390,8 +390,7 @@ namespace EvtaTro.ObjectsLanguage
 		{
 			// Creating an element needs an open transaction on the partition's store; LoadModel
 			// calls this inside its load transaction.
-			ObjectsModel model = new ObjectsModel(modelPartition);
-			return model;
+			return new ObjectsModel(modelPartition);
 		}
 		#endregion // Model Methods
 
@@ -624,8 +623,7 @@ namespace EvtaTro.ObjectsLanguage
 		{
 			// Must be called inside a transaction on the diagram partition's store;
 			// LoadModelAndDiagram binds the model to the diagram after this returns.
-			ObjectsModelDiagram diagram = new ObjectsModelDiagram(diagramPartition);
-			return diagram;
+			return new ObjectsModelDiagram(diagramPartition);
 		}
 
 
@@ -728,9 +726,9 @@ namespace EvtaTro.ObjectsLanguage
 							{
 								// The diagram bytes are written raw to diagramFileName, exactly as
 								// the model bytes were.
-								using (FileStream modelFileStream = new FileStream(diagramFileName, FileMode.Create, FileAccess.Write, FileShare.None))
+								using (FileStream diagramFileStream = new FileStream(diagramFileName, FileMode.Create, FileAccess.Write, FileShare.None))
 								{
-									using (BinaryWriter sw = new BinaryWriter(modelFileStream, encoding))
+									using (BinaryWriter sw = new BinaryWriter(diagramFileStream, encoding))
 									{
 										sw.Write(memoryStream.ToArray());
 									}

@@ -74,12 +74,12 @@ namespace EvtaTro.ObjectsLanguage
 				// The key is the Id of the domain model that defines the element's class, not the
 				// class Id itself. All element classes from one domain model therefore share a
 				// single resolver.
-				global::System.Guid classId = element.GetDomainClass().DomainModel.Id;
+				global::System.Guid domainModelId = element.GetDomainClass().DomainModel.Id;
 				
 				IMonikerResolver resolver = null;
 				// Elements whose domain model has no resolver entry, or a null one, are skipped
 				// without any report.
-				if (resolvers.TryGetValue(classId, out resolver) &&
+				if (resolvers.TryGetValue(domainModelId, out resolver) &&
 					 resolver != null)
 				{
 					// Only a SimpleMonikerResolver is checked for ambiguity; other resolver types
@@ -489,7 +489,7 @@ namespace EvtaTro.ObjectsLanguage
 				// Builds a new collection on every call. It is a view over the
 				// ObjectsModelHasObjects links from the model side, so it always reflects the
 				// current links, and adding to it creates a link.
-				return new LinkedElementCollection<Object>((ModelElement)this, ObjectsModelHasObjects.ObjectsModelDomainRoleId);
+				return new LinkedElementCollection<Object>(this, ObjectsModelHasObjects.ObjectsModelDomainRoleId);
 			}
 		}
 		#endregion

@@ -63,23 +63,23 @@ namespace EvtaTro.ObjectsLanguage
 				if (schemaResolver != null) // schema validation only done if a resolver is present
 				{
 					// See if there is a namespace available
-					string qualifiedName = reader.NamespaceURI;
-					if (!string.IsNullOrEmpty(qualifiedName))
+					string namespaceUri = reader.NamespaceURI;
+					if (!string.IsNullOrEmpty(namespaceUri))
 					{
 						// There is a namespace, see if we can find a schema for it
-						IList<string> schemaId = schemaResolver.ResolveSchema(qualifiedName);
-						if (schemaId != null && schemaId.Count > 0)
+						IList<string> resolvedSchema = schemaResolver.ResolveSchema(namespaceUri);
+						if (resolvedSchema != null && resolvedSchema.Count > 0)
 						{
 							// The resolver can resolve the namespace, but more than one schema was returned. Pick the first
 							// and report a warning
-							if (schemaId.Count > 1)
+							if (resolvedSchema.Count > 1)
 							{
-								ObjectsLanguageSerializationBehaviorSerializationMessages.AmbiguousSchema(serializationContext, reader, qualifiedName, schemaId[0]);
+								ObjectsLanguageSerializationBehaviorSerializationMessages.AmbiguousSchema(serializationContext, reader, namespaceUri, resolvedSchema[0]);
 							}
 
 							// Get a SchemaSet for validation
 							XmlSchemaSet schemaSet = new XmlSchemaSet(reader.NameTable);
-							schemaSet.Add(qualifiedName, schemaId[0]);
+							schemaSet.Add(namespaceUri, resolvedSchema[0]);
 
 							// Note that we MUST create a new reader with XmlReader.Create to have the
 							// ValidationFlags property factored into the reader. Setting the readers Schemas
@@ -108,9 +108,9 @@ namespace EvtaTro.ObjectsLanguage
 							}
 							return; // Nothing more to do
 						}
-						else // schemaId == null || schemaId.Count == 0
+						else // resolvedSchema == null || resolvedSchema.Count == 0
 						{
-							ObjectsLanguageSerializationBehaviorSerializationMessages.NoSchema(serializationContext, reader, qualifiedName);
+							ObjectsLanguageSerializationBehaviorSerializationMessages.NoSchema(serializationContext, reader, namespaceUri);
 						}
 					}
 				}
@@ -120,17 +120,17 @@ namespace EvtaTro.ObjectsLanguage
 		}
 		private static void CheckVersion(SerializationContext serializationContext, XmlReader reader)
 		{
-			Version dslVersion = new Version("1.0.0.0");
+			Version currentDslVersion = new Version("1.0.0.0");
 
-			string DslVersion = reader.GetAttribute("dslVersion");
-			if (DslVersion != null)
+			string dslVersion = reader.GetAttribute("dslVersion");
+			if (dslVersion != null)
 			{
 				try
 				{
-					Version fileVersion = new Version(DslVersion);
-					if (fileVersion != dslVersion)
+					Version fileVersion = new Version(dslVersion);
+					if (fileVersion != currentDslVersion)
 					{
-						ObjectsLanguageSerializationBehaviorSerializationMessages.VersionMismatch(serializationContext, reader, dslVersion, fileVersion);
+						ObjectsLanguageSerializationBehaviorSerializationMessages.VersionMismatch(serializationContext, reader, currentDslVersion, fileVersion);
 					}
 				}
 				catch (ArgumentException)
@@ -138,21 +138,21 @@ namespace EvtaTro.ObjectsLanguage
 					// The attribute isn't a valid version string, so treat it like a mismatch and
 					// report the entire string
 					ObjectsLanguageSerializationBehaviorSerializationMessages.InvalidPropertyValue(serializationContext, reader,
-						"dslVersion", typeof(Version), DslVersion);
+						"dslVersion", typeof(Version), dslVersion);
 				}
 				catch (FormatException)
 				{
 					// The attribute isn't a valid version string, so treat it like a mismatch and
 					// report the entire string
 					ObjectsLanguageSerializationBehaviorSerializationMessages.InvalidPropertyValue(serializationContext, reader,
-						"dslVersion", typeof(Version), DslVersion);
+						"dslVersion", typeof(Version), dslVersion);
 				}
 				catch (OverflowException)
 				{
 					// One of the version components is too long, so treat it like a mismatch and
 					// report the entire string
 					ObjectsLanguageSerializationBehaviorSerializationMessages.InvalidPropertyValue(serializationContext, reader,
-						"dslVersion", typeof(Version), DslVersion);
+						"dslVersion", typeof(Version), dslVersion);
 				}
 			}
 		}

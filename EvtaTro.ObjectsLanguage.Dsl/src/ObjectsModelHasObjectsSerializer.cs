@@ -239,8 +239,7 @@ namespace EvtaTro.ObjectsLanguage
 		/// <returns>Instance of a domain class serialized inside the &lt;ObjectsModelHasObjects&gt; XML element in the file.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition partitionToUse = partition;
-			return new ObjectsModelHasObjects(partitionToUse,
+			return new ObjectsModelHasObjects(partition,
 				RoleAssignment.CreatePlaceholderRoleAssignment(ObjectsModelHasObjects.ObjectsModelDomainRoleId),
 				RoleAssignment.CreatePlaceholderRoleAssignment(ObjectsModelHasObjects.ObjectDomainRoleId));
 		}

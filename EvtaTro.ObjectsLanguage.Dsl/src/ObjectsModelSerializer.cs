@@ -63,7 +63,7 @@ namespace EvtaTro.ObjectsLanguage
 							XmlReaderSettings settings = new XmlReaderSettings();
 							settings.ConformanceLevel = ConformanceLevel.Auto;
 							settings.ValidationType = ValidationType.Schema;
-							settings.Schemas = (XmlSchemaSet)schemaSet;
+							settings.Schemas = schemaSet;
 							ObjectsLanguageSerializationBehaviorSchemaValidationCallback callback = new ObjectsLanguageSerializationBehaviorSchemaValidationCallback(serializationContext);
 							settings.ValidationEventHandler += new ValidationEventHandler(callback.Handler);
 							XmlReader validatingReader = XmlReader.Create(reader, settings);
@@ -399,14 +399,14 @@ namespace EvtaTro.ObjectsLanguage
 				{
 					// We're dealing with an embedding relationship or were passed an element we don't understand.
 					// Try the relationship, skip the element if we fail.
-					System.Type kindOfThis = typeof(ObjectsModelHasObjects);
+					System.Type linkType = typeof(ObjectsModelHasObjects);
 					DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(ObjectsModelHasObjects.DomainClassId) as DomainRelationshipXmlSerializer;
 					Debug.Assert(relSerializer != null, "Cannot find serializer for ObjectsModelHasObjects!");
 					ObjectsModelHasObjects childElement = relSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as ObjectsModelHasObjects;
 					if (childElement != null)
 					{
 						// A link of exactly this relationship type should have been written in short form
-						if (childElement.GetType() == kindOfThis)
+						if (childElement.GetType() == linkType)
 						{
 							ObjectsLanguageSerializationBehaviorSerializationMessages.ExpectingShortFormRelationship(serializationContext, reader, typeof(ObjectsModelHasObjects));
 						}
