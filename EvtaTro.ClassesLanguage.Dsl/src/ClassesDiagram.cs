@@ -460,10 +460,7 @@ namespace EvtaTro.ClassesLanguage
             // unsized and is attached to its ends later in OnChildConfiguring.
             if (element is Inherited)
             {
-                InheritanceConnector connector =
-                    new InheritanceConnector(Partition);
-                
-                return connector;
+                return new InheritanceConnector(Partition);
             }
 
             // Any other element type gets whatever shape the base diagram creates.

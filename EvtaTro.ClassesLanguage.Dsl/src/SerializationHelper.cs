@@ -395,8 +395,7 @@ namespace EvtaTro.ClassesLanguage
 		{
 			// Created directly in the given partition. Both callers run it while a store
 			// transaction is open.
-			ClassesModel result = new ClassesModel(modelPartition);
-			return result;
+			return new ClassesModel(modelPartition);
 		}
 
 		#endregion
@@ -642,8 +641,7 @@ namespace EvtaTro.ClassesLanguage
 			// The diagram is created unbound, and LoadModelAndDiagram sets its ModelElement
 			// afterwards. An override that returns null leaves the load with no diagram, and
 			// post-processing is then skipped.
-			ClassesDiagram result = new ClassesDiagram(diagramPartition);
-			return result;
+			return new ClassesDiagram(diagramPartition);
 		}
 
 		/// <summary>

@@ -173,7 +173,7 @@ namespace EvtaTro.ClassesLanguage
 
             try
             {
-                loadedModel = (ClassesModel)ClassesLanguageSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, Store, fileName, diagramFileName, schemaResolver, null);
+                loadedModel = ClassesLanguageSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, Store, fileName, diagramFileName, schemaResolver, null);
             }
             finally
             {

@@ -73,7 +73,7 @@ namespace EvtaTro.ClassesLanguage
         /// </summary>
         protected override IList<ModelingToolboxItem> CreateToolboxItems()
         {
-            ClassesLanguageToolboxHelper helper = new ClassesLanguageToolboxHelper((IServiceProvider)this);
+            ClassesLanguageToolboxHelper helper = new ClassesLanguageToolboxHelper(this);
             try
             {
                 return helper.CreateToolboxItems();

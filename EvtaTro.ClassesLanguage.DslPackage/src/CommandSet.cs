@@ -61,7 +61,7 @@ namespace EvtaTro.ClassesLanguage
         private void OnMenuExportDiagramToImage(object sender, EventArgs args)
         {
             Diagram diagram = this.CurrentDocView.CurrentDiagram;
-            diagram.CreateMetafile(new object[] { this.CurrentDocView.CurrentDiagram }, ((ModelingDocView)this.CurrentDocView).DocData.FileName + ".emf");
+            diagram.CreateMetafile(new object[] { this.CurrentDocView.CurrentDiagram }, this.CurrentDocView.DocData.FileName + ".emf");
         }
         #endregion
 
