@@ -220,13 +220,13 @@ namespace EvtaTro.ObjectsLanguage
 					string diagramFileName = fileName + DiagramExtension;
 					try
 					{
-						// Workaround for VS issue #87533: we need to suspend file change notifications on the diagram file name
+						// We need to suspend file change notifications on the diagram file name
 						// to prevent VS from popping up UI asking to reload the document from disk.
                         SuspendFileChangeNotification(diagramFileName);
                         ObjectsLanguageSerializationHelper.Instance.SaveModelAndDiagram(serializationResult, rootModel, fileName, diagram, diagramFileName, Encoding, false);
 						if (!serializationResult.Failed)
 						{
-							if (StringComparer.OrdinalIgnoreCase.Compare(fileName, FileName) != 0 || !File.Exists(diagramFileName)) // CodePlex 4099 -- handle Save As when initially there is no .diagram file
+							if (StringComparer.OrdinalIgnoreCase.Compare(fileName, FileName) != 0 || !File.Exists(diagramFileName)) // Save As when initially there is no .diagram file
 							{
 								SubordinateFileHelper.EnsureChildProjectItem(Hierarchy, ItemId, diagramFileName);
 							}
@@ -234,7 +234,7 @@ namespace EvtaTro.ObjectsLanguage
 					}
 					finally
 					{
-						// Workaround for VS issue #87533: see SuspendFileChangeNotification() call above.
+						// See the SuspendFileChangeNotification() call above.
 						ResumeFileChangeNotification(diagramFileName);
 					}
 				}
